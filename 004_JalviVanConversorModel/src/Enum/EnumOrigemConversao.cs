@@ -1,0 +1,7 @@
+namespace JalviVan.Conversor.Model.Enum
+{
+    public enum EnumOrigemConversao
+    {
+        SysPDV
+    }
+}

@@ -1,0 +1,8 @@
+namespace JalviVan.Conversor.Model.Enum
+{
+    public enum EnumTipoConversao
+    {
+        Produto,
+        Cadastro
+    }
+}
