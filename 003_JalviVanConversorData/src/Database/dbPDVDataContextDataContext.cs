@@ -11,6 +11,18 @@ namespace JalviVan.Conversor.Data.Database
 	public partial class dbPDVDataContextDataContext : System.Data.Linq.DataContext
 	{
 		
+		private static System.Data.Linq.Mapping.MappingSource mappingSource = new AttributeMappingSource();
+		
+		public dbPDVDataContextDataContext() : 
+				base(global::JalviVan.Conversor.Data.Properties.Settings.Default.dbPDVConnectionString, mappingSource)
+		{
+		}
+		
+		public dbPDVDataContextDataContext(string connection) : 
+				base(connection, mappingSource)
+		{
+		}
+		
 		/// <summary>
 		/// Each wrapper's method name, parameter names and DbType attributes form the contract with
 		/// the stored procedure. Renaming a parameter here changes the SQL parameter name that is
@@ -32,6 +44,15 @@ namespace JalviVan.Conversor.Data.Database
 			retId = ((System.Nullable<System.Guid>)(result.GetParameterValue(4)));
 			// The procedure's RETURN code is cast straight to int. It is separate from the ret
 			// text and retId outputs, and callers may need to check both.
+			return ((int)(result.ReturnValue));
+		}
+		
+		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.config_logSyncV2")]
+		public int config_logSyncV2([global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Char(1)")] System.Nullable<char> indAcao, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] System.Nullable<System.Guid> idSync, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> tpSync, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="DateTime")] System.Nullable<System.DateTime> dReferencia, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> nroProduto, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> nroCadastro, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="VarBinary(MAX)")] System.Data.Linq.Binary arqSync, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="NVarChar(4000)")] string descSync, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> idCaixa, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> idUsuario, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="Int")] System.Nullable<int> idLojaMaster, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="NVarChar(4000)")] ref string ret, [global::System.Data.Linq.Mapping.ParameterAttribute(DbType="UniqueIdentifier")] ref System.Nullable<System.Guid> retId)
+		{
+			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), indAcao, idSync, tpSync, dReferencia, nroProduto, nroCadastro, arqSync, descSync, idCaixa, idUsuario, idLojaMaster, ret, retId);
+			ret = ((string)(result.GetParameterValue(11)));
+			retId = ((System.Nullable<System.Guid>)(result.GetParameterValue(12)));
 			return ((int)(result.ReturnValue));
 		}
 		
@@ -320,6 +341,10 @@ namespace JalviVan.Conversor.Data.Database
 			retid = ((System.Nullable<int>)(result.GetParameterValue(10)));
 			return ((int)(result.ReturnValue));
 		}
+	}
+	
+	public partial class sp_evMovProdSubItensResult
+	{
 	}
 }
 #pragma warning restore 1591

@@ -26,7 +26,7 @@ namespace JalviVan.Conversor.Data.Functions
             return this;
         }
 
-        public (Boolean, String) RetIntegracao { get; set; }
+        public (Boolean Executou, String Mensagem) RetIntegracao { get; set; }
 
         public PdvData AdicionarConexao(String conn)
         {
@@ -34,7 +34,7 @@ namespace JalviVan.Conversor.Data.Functions
             return this;
         }
 
-        public PdvData SalvarCarga(int xTpSync)
+        public PdvData SalvarCarga(int xTpSync = 0)
         {
             if(String.IsNullOrEmpty(this.Connection))
             {
@@ -88,7 +88,7 @@ namespace JalviVan.Conversor.Data.Functions
             }
         }
 
-        public (Boolean, String) AtualizarLogins() 
+        public (Boolean Success, String Message) AtualizarLogins() 
         {
             try
             {
@@ -107,7 +107,7 @@ namespace JalviVan.Conversor.Data.Functions
             }
         }
 
-        public (Boolean, String) ProcessarCarga()
+        public (Boolean Success, String Message) ProcessarCarga()
         {
             if (String.IsNullOrEmpty(this.Connection))
             {

@@ -1,4 +1,4 @@
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -218,12 +218,12 @@ namespace JalviVan.Conversor.Model.Sys
                     Operador = model.NFe.InfNFe.Ide.IdOperador,
                     Sequencial = model.NFe.InfNFe.Ide.SequencialNumero,
                     Data = Converte.ToDate(model.NFe.InfNFe.Ide.DhEmi).ToString("ddMMyyyy"),
-                    Valor = NumbersFunctions.FormataDecimal(aggr.Sum(x => Converte.ToDecimal(x.VPag)).ToString()),
-                    DescontoMoeda = NumbersFunctions.FormataDecimal("0"),
-                    ValorRecebido = NumbersFunctions.FormataDecimal(aggr.Sum(x => Converte.ToDecimal(x.VPag)).ToString()),
+                    Valor = NumbersFunctions.FormataDecimal(aggr.Sum(x => Converte.ToDecimal(x.VPag)).ToString(), 2),
+                    DescontoMoeda = NumbersFunctions.FormataDecimal("0", 2),
+                    ValorRecebido = NumbersFunctions.FormataDecimal(aggr.Sum(x => Converte.ToDecimal(x.VPag)).ToString(), 2),
                     SequencialECF = model.NFe.InfNFe.Ide.NNF,
                     Hora = Converte.ToDate(model.NFe.InfNFe.Ide.DhEmi).ToString("HHmm"),
-                    ValorDeTroco = NumbersFunctions.FormataDecimal("0"),
+                    ValorDeTroco = NumbersFunctions.FormataDecimal("0", 2),
                     Agente = "0",
                     Autorizacao = model.NFe.InfNFe.Ide.IdOperador,
                     Autorizacao2 = model.NFe.InfNFe.Ide.IdOperador,
@@ -291,11 +291,11 @@ namespace JalviVan.Conversor.Model.Sys
                     // Change of tpTroco 2 takes precedence; change of tpTroco 0 is used only when
                     // the tpTroco 2 total is zero. For example, tpTroco 0 totals of 5.00 and
                     // tpTroco 2 totals of 0 give a change of 5.00 and a TipoDeTroco of "T".
-                    Prior.FirstOrDefault().ValorDeTroco = NumbersFunctions.FormataDecimal((troct == 0 ? troc : troct).ToString());
+                    Prior.FirstOrDefault().ValorDeTroco = NumbersFunctions.FormataDecimal((troct == 0 ? troc : troct).ToString(), 2);
                     // The change is added to the amount already received by the same record, so
                     // ValorRecebido ends up as the sum of the group's payments plus the change,
                     // while Valor stays the sum of the payments alone.
-                    Prior.FirstOrDefault().ValorRecebido = NumbersFunctions.FormataDecimal((Converte.ToDecimal(Prior.FirstOrDefault().ValorRecebido) + (troct == 0 ? troc : troct)).ToString());
+                    Prior.FirstOrDefault().ValorRecebido = NumbersFunctions.FormataDecimal((Converte.ToDecimal(Prior.FirstOrDefault().ValorRecebido) + (troct == 0 ? troc : troct)).ToString(), 2);
                     Prior.FirstOrDefault().TipoDeTroco = troct == 0 ? "T" : "C";
                 }
             }

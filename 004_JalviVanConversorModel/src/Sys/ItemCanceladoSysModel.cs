@@ -1,7 +1,7 @@
 namespace JalviVan.Conversor.Model.Sys
 {
     using Newtonsoft.Json;
-    using global::JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+    using static global::JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
     using global::JalviVan.Conversor.Model.Sys.Utils;
     using global::JalviVan.Conversor.Service.Extensions.Attributes;
     using global::JalviVan.Conversor.Utils;

@@ -1,5 +1,5 @@
 using AutoMapper;
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 using JalviVan.Conversor.Model.Sys.Utils;
 using JalviVan.Conversor.Service.Extensions.Attributes;
 using JalviVan.Conversor.Utils;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 using JalviVan.Conversor.Service.Extensions.Attributes;
 using JalviVan.Conversor.Utils;
 using Zenlenex_Framework.Util;

@@ -3,7 +3,7 @@ using JalviVan.Conversor.Service.Extensions.Attributes;
 using JalviVan.Conversor.Utils;
 using Zenlenex_Framework.Util;
 using System.Linq;
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 
 namespace JalviVan.Conversor.Model.Sys
 {

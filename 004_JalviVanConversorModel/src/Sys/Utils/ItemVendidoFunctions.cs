@@ -1,5 +1,5 @@
 using JalviVan.Conversor.Model.Zenlenex;
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 using Zenlenex_Framework.Util;
 
 namespace JalviVan.Conversor.Model.Sys.Utils

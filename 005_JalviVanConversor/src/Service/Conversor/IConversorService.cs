@@ -1,6 +1,5 @@
 using JalviVan.Conversor.Model.Collections;
-using JalviVan.Conversor.Model.Zenlenex.DTO;
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 using JalviVan.Conversor.Model.Sys;
 using System;
 using System.Collections.Generic;

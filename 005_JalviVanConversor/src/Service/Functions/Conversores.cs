@@ -153,7 +153,7 @@ namespace JalviVan.Conversor.Service.Functions
             /// <param name="model">Modelo a ser montado</param>
             /// <param name="toJson">Indica se a montagem deve ser feita em JSON</param>
             /// <returns>Linha montada</returns>
-            public static String EfetuarMontagem<T>(T model, Boolean toJson)
+            public static String EfetuarMontagem<T>(T model, Boolean toJson = false)
             {
                 if (toJson)
                     return JsonConvert.SerializeObject(model);

@@ -6,9 +6,9 @@ using JalviVan.Conversor.Model.Helper;
 using JalviVan.Conversor.Model.Produto.Sys;
 using JalviVan.Conversor.Model.Zenlenex;
 using JalviVan.Conversor.Model.Produto.Zenlenex;
-using JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
+using static JalviVan.Conversor.Model.Zenlenex.XmlIntegracao;
 using JalviVan.Conversor.Model.Sys;
-using JalviVan.Conversor.Model.Settings;
+using static JalviVan.Conversor.Model.Settings;
 using JalviVan.Conversor.Service.Core;
 using Zenlenex_Framework.Util;
 using System;
@@ -297,7 +297,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
 
                 if (!files.Any(x =>
                         x == arquivoCargaCompleta))
-                    return (null, Historico(EnumStatusConversao.OK,
+                    return (null, Historico(EnumStatusConversao.Ok,
                         "Aguardando arquivo de Finalização de Carga",
                         "Confira os detalhes para mais informações"));
 
@@ -314,7 +314,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 BaixarArquivo(domain, Arquivos.PrecoProgramado, tmpCarga);
 
                 var converter = Converter(tmpCarga);
-                var historico = Historico(EnumStatusConversao.OK,
+                var historico = Historico(EnumStatusConversao.Ok,
                     "Tudo Ok",
                     "Carga realizada com sucesso");
 
@@ -360,8 +360,8 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 return (converter, historico);
             }
 
-            Log(EnumStatusConversao.ERRO, "Nenhum arquivo encontrado", "Nenhum arquivo encontrado no caminho " + ftp + "/" + domain);
-            return (null, Historico(EnumStatusConversao.ERRO, "Erro ao processar sua requisição", "Confira os detalhes para mais informações"));
+            Log(EnumStatusConversao.Falha, "Nenhum arquivo encontrado", "Nenhum arquivo encontrado no caminho " + ftp + "/" + domain);
+            return (null, Historico(EnumStatusConversao.Falha, "Erro ao processar sua requisição", "Confira os detalhes para mais informações"));
         }
 
         /// <summary>
@@ -408,11 +408,11 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 // A null document is logged as an error, but it is still handed to SalvarCarga.
                 if (response.Item1 == null)
                 {
-                    LogException(EnumStatusConversao.ERRO, "Conexão FTP", "O canal de leitura informado não existe");
+                    LogException(EnumStatusConversao.Falha, "Conexão FTP", "O canal de leitura informado não existe");
                 }
                 else
                 {
-                    Log(EnumStatusConversao.OK, "Arquivo Gerado",
+                    Log(EnumStatusConversao.Ok, "Arquivo Gerado",
                         "Arquivo de conversão gerado com sucesso");
                 }
 
@@ -423,28 +423,28 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
 
                 if (!result.RetIntegracao.Executou)
                 {
-                    LogException(EnumStatusConversao.ERRO, "Falha ao salvar", result.RetIntegracao.Mensagem);
+                    LogException(EnumStatusConversao.Falha, "Falha ao salvar", result.RetIntegracao.Mensagem);
                 }
                 else
                 {
-                    Log(EnumStatusConversao.OK, "Sucesso ao salvar", result.RetIntegracao.Mensagem);
+                    Log(EnumStatusConversao.Ok, "Sucesso ao salvar", result.RetIntegracao.Mensagem);
                 }
 
                 var ret = result.ProcessarCarga();
                 if (!ret.Success)
                 {
-                    LogException(EnumStatusConversao.ERRO, "Erro ao processar", ret.Message);
+                    LogException(EnumStatusConversao.Falha, "Erro ao processar", ret.Message);
                 }
                 else
                 {
-                    Log(EnumStatusConversao.OK, "Sucesso ao processar", ret.Message);
+                    Log(EnumStatusConversao.Ok, "Sucesso ao processar", ret.Message);
                 }
 
 
                 var upd = _pdvData.AtualizarLogins();
                 if (!upd.Success)
                 {
-                    LogException(EnumStatusConversao.ERRO, "Falha ao atualizar logins", upd.Message);
+                    LogException(EnumStatusConversao.Falha, "Falha ao atualizar logins", upd.Message);
                 }
 
                 _ftpClient = new FtpClient()
@@ -455,17 +455,17 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 // with an empty path.
                 _ftpClient.DeleteAsync("");
 
-                return Historico(EnumStatusConversao.OK, "Carga processada", "Carga realizada com sucesso 1547 itens totais");
+                return Historico(EnumStatusConversao.Ok, "Carga processada", "Carga realizada com sucesso 1547 itens totais");
             }
             catch (Exception ex)
             {
                 // Errors with an empty message return the error summary without a detail log.
                 if (!string.IsNullOrEmpty(ex.Message))
                 {
-                    Log(EnumStatusConversao.ERRO, "Erro inesperado", ex.Message);
+                    Log(EnumStatusConversao.Falha, "Erro inesperado", ex.Message);
                 }
 
-                return Historico(EnumStatusConversao.ERRO, "Problema ao converter", "Houveram um ou mais erros durante a conversão, clique para saber mais.");
+                return Historico(EnumStatusConversao.Falha, "Problema ao converter", "Houveram um ou mais erros durante a conversão, clique para saber mais.");
             }
         }
 
