@@ -18,6 +18,25 @@ namespace JalviVan.SysPDV.Service.servicos {
         public readonly ServiceWorker _serviceWorker;
         public readonly RegistroFunctions _registro;
 
+        public static string UrlPublish => Properties.Settings.Default.ipServidor;
+
+        public static ServiceHost xServicoSync;
+
+        public static void IniciarServico() {
+
+            var xBinding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max };
+            var xHost = new ServiceHost(typeof(SyncService), new Uri(UrlPublish));
+            xHost.AddServiceEndpoint(typeof(ISyncService), xBinding, "");
+            xHost.Open();
+            xServicoSync = xHost;
+        }
+
+        public static void FinalizarServico() {
+
+            xServicoSync?.Close();
+            xServicoSync = null;
+        }
+
         public SyncService() {
             _registro = new RegistroFunctions();
             _serviceWorker = new ServiceWorker();
@@ -284,7 +303,7 @@ namespace JalviVan.SysPDV.Service.servicos {
                     xRetNumero = 1;
                     xRetTexto = "Senha de Consumo de WebService informada é inválida";
 
-                    xLog.Salvar("Erro ao Executar o Serviço", "Senha de Consumo de WebService informada é inválida", EnumStatusConversao.Erro);
+                    xLog.Salvar("Erro ao Executar o Serviço", "Senha de Consumo de WebService informada é inválida", EnumStatusConversao.Falha);
                     xLog.Fechar("Houveram problemas durante o processamento de cadastros", string.Empty);
                     _registro.SalvarHistorico(xLog);
 
@@ -299,7 +318,7 @@ namespace JalviVan.SysPDV.Service.servicos {
                     xRetNumero = 1;
                     xRetTexto = "Configurações de FTP não foram definidas no arquivo: " + _registro.CaminhoArqConversor;
 
-                    xLog.Salvar("Não configurado", "Credenciais de FTP não estão definidas! Acesse o menu de configuração", EnumStatusConversao.Erro);
+                    xLog.Salvar("Não configurado", "Credenciais de FTP não estão definidas! Acesse o menu de configuração", EnumStatusConversao.Falha);
                     xLog.Fechar("Houveram problemas durante o processamento de cadastros", string.Empty);
                     _registro.SalvarHistorico(xLog);
 
@@ -315,7 +334,7 @@ namespace JalviVan.SysPDV.Service.servicos {
                 xRetTexto = ("Erro ao Executar o Serviço. Detalhe: " + ex.Message);
 
                 var xLog = new LogConversoesCollection();
-                xLog.Salvar("Erro ao Executar o Serviço", ex.Message, EnumStatusConversao.Erro);
+                xLog.Salvar("Erro ao Executar o Serviço", ex.Message, EnumStatusConversao.Falha);
                 xLog.Fechar("Erro ao processar sua requisição", ex.Message);
                 _registro.SalvarHistorico(xLog);
 
@@ -387,7 +406,7 @@ namespace JalviVan.SysPDV.Service.servicos {
                     xRetNumero = 1;
                     xRetTexto = "Não configurado";
 
-                    xLog.Salvar("Não configurado", "Credenciais de FTP não estão definidas! Acesse o menu de configuração", EnumStatusConversao.Erro);
+                    xLog.Salvar("Não configurado", "Credenciais de FTP não estão definidas! Acesse o menu de configuração", EnumStatusConversao.Falha);
                     xLog.Fechar("Houveram problemas durante o processamento de cadastros", string.Empty);
                     _registro.SalvarHistorico(xLog);
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Management;
 using System.ServiceProcess;
 using JalviVan.Conversor.Data.Functions;
+using JalviVan.SysPDV.Service.servicos;
 using Zenlenex_Framework.Util;
 
 namespace JalviVan.SysPDV.Service.testes
