@@ -108,8 +108,8 @@ namespace JalviVan.Conversor.Worker
                     // Finalizations and sold items for the movement are dropped only after the
                     // cancelled copies exist, so the cancellation below can still read store, key,
                     // printer and operator data from them.
-                    finalizacoes.RemoveAll(x => x.IdMovZenlenex == status.IdMov);
-                    itens.RemoveAll(x => x.IdMovZenlenex == status.IdMov);
+                    finalizacoes.RemoveAll(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
+                    itens.RemoveAll(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
 
                     cancelamentos.Add(new CancelamentoVendaSysModel
                     {
@@ -464,7 +464,8 @@ namespace JalviVan.Conversor.Worker
             var config = this._registro.LerConfiguracoes();
             // With colocarDataNoArquivo the name carries the movement day and the generation time,
             // e.g. SYSPMOV-10052024-11052024083000; otherwise it is just SYSPMOV.
-            this.SalvarVenda(_f, "SYSPMOV" + (colocarDataNoArquivo ? "-" + dataArquivo.ToString("ddMMyyyy") + "-" + DateTime.Now.ToString("ddMMyyyyHHmmss") : ""), "txt", config.BackupFTPEnvio);
+            if (!this.SalvarVenda(_f, "SYSPMOV" + (colocarDataNoArquivo ? "-" + dataArquivo.ToString("ddMMyyyy") + "-" + DateTime.Now.ToString("ddMMyyyyHHmmss") : ""), "txt", config.BackupFTPEnvio))
+                throw new Exception("Falha ao enviar o movimento ao FTP");
 
             return _f.Length;
         }
