@@ -474,7 +474,7 @@ namespace JalviVan.Conversor.Worker
         {
             /// Apenas gerar o arquivo em memória, comprimir e escrever em disco.
 
-            FileFunctions.Salvar(Zip.ComprimirArquivo(this._conversorService.Converter(ftp, usuario, senha, domain).Item1.ToBytes()), $"{Path.Combine($"Zenlenex PDV Carga - Cod. {new Random().Next(1000, 9999)}", $"{output}.zip")}");
+            FileFunctions.Salvar(Zip.ComprimirArquivo(this._conversorService.Converter(ftp, usuario, senha, domain).Item1.ToBytes()), $"{output}.zip");
 
 
         }
@@ -483,7 +483,7 @@ namespace JalviVan.Conversor.Worker
         {
             /// Apenas gerar o arquivo em memória, comprimir e escrever em disco.
 
-            FileFunctions.Salvar(Zip.ComprimirArquivo(this._conversorService.Converter(path).ToBytes()), $"{Path.Combine($"Zenlenex PDV Carga - Cod. {new Random().Next(1000, 9999)}", $"{output}.zip")}");
+            FileFunctions.Salvar(Zip.ComprimirArquivo(this._conversorService.Converter(path).ToBytes()), $"{output}.zip");
 
 
         }

@@ -133,7 +133,8 @@ namespace JalviVan.Conversor.Extensions.Clients
                 var ftp = (FtpWebRequest)WebRequest.Create($"{BaseUrl}/{sourcePath}");
                 ftp.Method = WebRequestMethods.Ftp.Rename;
                 ftp.Credentials = new NetworkCredential(UserId, Password);
-                ftp.RenameTo = destinationPath;
+                // A RenameTo without a leading '/' is taken relative to the source file's folder.
+                ftp.RenameTo = "/" + destinationPath;
 
                 return (FtpWebResponse)ftp.GetResponse();
             }

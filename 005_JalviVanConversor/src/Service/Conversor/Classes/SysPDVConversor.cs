@@ -417,7 +417,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 }
 
                 var result = _pdvData
-                    .AdicionarArquivo(response)
+                    .AdicionarArquivo(response.Item1)
                     .AdicionarConexao(connection)
                     .SalvarCarga();
 
