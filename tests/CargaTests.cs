@@ -143,13 +143,21 @@ namespace JalviVan.Tests
             Directory.SetCurrentDirectory(Path.GetTempPath());
             var saida = Guid.NewGuid().ToString("N");
 
-            Assert.Equal(new[] { "42", "1000042012" }, Produtos(Abrir(worker.GerarArquivoConversao(CargaLocal()).Item1)));
-            Assert.Equal(new[] { "42", "1000042012" }, Produtos(Abrir(worker.GerarArquivoConversao(Ftp, Usuario, Senha, config.CanalDeLeitura).Item1)));
+            // The same worker converts each time; every table is in each load once.
+            string[] ProdutosSemRepetir(XElement carga)
+            {
+                var tabelas = carga.Elements().Select(x => x.Name.LocalName).ToArray();
+                Assert.Equal(tabelas.Distinct(), tabelas);
+                return Produtos(carga);
+            }
+
+            Assert.Equal(new[] { "42", "1000042012" }, ProdutosSemRepetir(Abrir(worker.GerarArquivoConversao(CargaLocal()).Item1)));
+            Assert.Equal(new[] { "42", "1000042012" }, ProdutosSemRepetir(Abrir(worker.GerarArquivoConversao(Ftp, Usuario, Senha, config.CanalDeLeitura).Item1)));
 
             worker.GerarArquivoConversao(CargaLocal(), saida + "-pasta");
             worker.GerarArquivoConversao(Ftp, Usuario, Senha, config.CanalDeLeitura, saida + "-ftp");
-            Assert.Equal(new[] { "42", "1000042012" }, Produtos(Abrir(File.ReadAllBytes(saida + "-pasta.zip"))));
-            Assert.Equal(new[] { "42", "1000042012" }, Produtos(Abrir(File.ReadAllBytes(saida + "-ftp.zip"))));
+            Assert.Equal(new[] { "42", "1000042012" }, ProdutosSemRepetir(Abrir(File.ReadAllBytes(saida + "-pasta.zip"))));
+            Assert.Equal(new[] { "42", "1000042012" }, ProdutosSemRepetir(Abrir(File.ReadAllBytes(saida + "-ftp.zip"))));
         }
 
         [Fact]

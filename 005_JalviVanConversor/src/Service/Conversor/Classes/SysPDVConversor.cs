@@ -48,13 +48,13 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
         /// </summary>
         public string Converter(string path)
         {
+            // Each call starts from an empty Elements, so a reused instance returns only this load.
+            Elements.Clear();
             ConverterProdutos(path);
             GC.Collect(); // remove da memória
             ConverterPessoas(path);
             GC.Collect(); // remove da memória
 
-            // Elements is never cleared here, so a second call on the same instance also returns
-            // the sections from the first call.
             if (!Elements.Any())
                 return null;
 
