@@ -34,8 +34,10 @@ namespace JalviVan.Tests
 
         private static T Ler<T>(string registro) => JsonConvert.DeserializeObject<T>(registro);
 
-        private static IntegracaoModel DiaNaIntegracao() =>
-            JsonConvert.DeserializeObject<IntegracaoListModel>(File.ReadAllText(new RegistroFunctions().CaminhoArqIntegracao)).Arquivos.Single();
+        private static IntegracaoListModel Integracao() =>
+            JsonConvert.DeserializeObject<IntegracaoListModel>(File.ReadAllText(new RegistroFunctions().CaminhoArqIntegracao));
+
+        private static IntegracaoModel DiaNaIntegracao() => Integracao().Arquivos.Single();
 
         [Fact]
         public void Venda_recebida_fica_nos_registros_do_dia_pendente_e_o_reenvio_a_substitui()
@@ -152,7 +154,7 @@ namespace JalviVan.Tests
             var config = Configurar("00:00");
             Enviar(Mensagem(Venda("MOV-1")));
             // The last sale came two hours ago.
-            var integracao = JsonConvert.DeserializeObject<IntegracaoListModel>(File.ReadAllText(new RegistroFunctions().CaminhoArqIntegracao));
+            var integracao = Integracao();
             integracao.Arquivos.ForEach(x => x.DataUltimoRecebimento = DateTime.Now.AddHours(-2));
             File.WriteAllText(new RegistroFunctions().CaminhoArqIntegracao, JsonConvert.SerializeObject(integracao));
 
