@@ -396,6 +396,13 @@ namespace JalviVan.SysPDV.Service.servicos {
                     return null;
                 }
 
+                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, xdominio)) {
+
+                    xRetNumero = 1;
+                    xRetTexto = "Senha de Consumo de WebService informada é inválida";
+                    return null;
+                }
+
                 var xLog = new LogConversoesCollection();
 
                 var xLogConversoes = new LogConversoesCollection();

@@ -43,8 +43,9 @@ namespace JalviVan.SysPDV.Service.testes
                             lblServico.Text = "O Serviço está sendo Iniciado. Por favor Aguarde.";
                             break;
                         case ServiceControllerStatus.Running:
-                            // Tag holds an error left by Pause. While it is non-empty it replaces
-                            // the default text on every refresh, until Start or Pause clears it.
+                            // Tag holds an error left by Start or Pause. While it is non-empty it
+                            // replaces the default text on every refresh, until Start or Pause
+                            // clears it.
                             if (Converte.ParseString(lblServico.Tag).Length > 0)
                             {
                                 lblServico.Text = lblServico.Tag.ToString();
@@ -100,11 +101,12 @@ namespace JalviVan.SysPDV.Service.testes
         /// <returns></returns>
         public static string RetornaPathServico(ServiceController xService)
         {
-            ManagementObjectSearcher wmiObject = new ManagementObjectSearcher("SELECT * FROM Win32_Service");
+            using ManagementObjectSearcher wmiObject = new ManagementObjectSearcher("SELECT * FROM Win32_Service");
+            using ManagementObjectCollection xServicos = wmiObject.Get();
             // Queries every Win32_Service over WMI and keeps the one whose Name equals this
             // service's name. Quotes are stripped from PathName so the caller can re-quote it.
             // Returns null when nothing matches.
-            string _path_exe = (from ManagementObject value in wmiObject.Get().Cast<ManagementBaseObject>().Where(mbo => mbo.GetPropertyValue("StartMode") != null && (string)mbo.GetPropertyValue("Name") == xService.ServiceName) select ((string)value.GetPropertyValue("PathName")).Replace("\"", "")).FirstOrDefault();
+            string _path_exe = (from ManagementObject value in xServicos.Cast<ManagementBaseObject>().Where(mbo => mbo.GetPropertyValue("StartMode") != null && (string)mbo.GetPropertyValue("Name") == xService.ServiceName) select ((string)value.GetPropertyValue("PathName")).Replace("\"", "")).FirstOrDefault();
             return _path_exe;
         }
         public static ServiceController RetornaServico(string xNomeServico)
@@ -252,7 +254,8 @@ namespace JalviVan.SysPDV.Service.testes
                 string _arg = " \"" + Funcoes.CurrentDirectory + "JalviVan.SysPDV.Service.exe\"";
                 // Runs the .NET 4 32-bit installutil hidden and blocks the UI until it exits. Its
                 // exit code is not read, so success is judged only by the lookup that follows.
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\INSTALLUTIL.exe", _arg) { WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden }).WaitForExit();
+                using (var _process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\INSTALLUTIL.exe", _arg) { WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden }))
+                    _process.WaitForExit();
                 xServicoInstancia = RetornaServico("Zenlenex Plugin Server");
                 if (xServicoInstancia == null)
                 {
@@ -279,7 +282,8 @@ namespace JalviVan.SysPDV.Service.testes
                 // last refresh.
                 string _FileInstaller = RetornaPathServico(xServicoInstancia);
                 string _arg = " /u \"" + _FileInstaller + "\"";
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\INSTALLUTIL.exe", _arg) { WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden }).WaitForExit();
+                using (var _process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\INSTALLUTIL.exe", _arg) { WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden }))
+                    _process.WaitForExit();
             }
             catch (Exception xEx)
             {
@@ -337,9 +341,9 @@ namespace JalviVan.SysPDV.Service.testes
                 {
                     _erroMensagem = xEx.InnerException.Message;
                 }
-                // This goes to Text rather than Tag, so the next refresh, within about 100 ms,
-                // replaces it.
-                lblServico.Text = "Erro ao Iniciar o Serviço 'Zenlenex Terminal' - " + _erroMensagem;
+                // Stored in Tag, like the Pause error, so every refresh keeps showing it while the
+                // service is not running.
+                lblServico.Tag = "Erro ao Iniciar o Serviço 'Zenlenex Terminal' - " + _erroMensagem;
                 return;
             }
         }
