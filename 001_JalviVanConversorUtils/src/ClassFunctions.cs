@@ -11,6 +11,6 @@ namespace JalviVan.Conversor.Utils
         public static T UseOperator<T, U>(this U value)
         { return (T)(dynamic)value; }
 
-        public static byte[] ToBytes(this string data) => Encoding.ASCII.GetBytes(data ?? "");
+        public static byte[] ToBytes(this string data) => Encoding.UTF8.GetBytes(data ?? "");
     }
 }

@@ -20,9 +20,8 @@ namespace JalviVan.Conversor.Data.Functions
 
         public PdvData AdicionarArquivo(Object data)
         {
-            // ASCII turns every non-ASCII character, such as accented letters, into '?', so the
-            // uploaded bytes can differ from the text.
-            this.Arquivo = Encoding.ASCII.GetBytes(data.ToString());
+            // UTF-8 keeps accented letters as they are in the text.
+            this.Arquivo = Encoding.UTF8.GetBytes(data.ToString());
             return this;
         }
 
@@ -41,9 +40,8 @@ namespace JalviVan.Conversor.Data.Functions
                 throw new Exception("Você deve informar uma conexão");
             }
 
-            // Arquivo is null until AdicionarArquivo runs, so Any() throws ArgumentNullException
-            // here instead of this message.
-            if(!this.Arquivo.Any())
+            // Arquivo is null until AdicionarArquivo runs.
+            if(this.Arquivo == null || !this.Arquivo.Any())
             {
                 throw new Exception("Você deve enviar um arquivo");
             }
@@ -92,8 +90,7 @@ namespace JalviVan.Conversor.Data.Functions
         {
             try
             {
-                // Uses the context's default connection, not the one given to AdicionarConexao.
-                var _db = new dbPDVDataContextDataContext();
+                var _db = new dbPDVDataContextDataContext(this.Connection);
 
                 // The self-assignment changes no values but still writes every row, so anything
                 // that reacts to updates on this table runs.
