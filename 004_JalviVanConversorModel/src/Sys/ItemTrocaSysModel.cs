@@ -232,7 +232,7 @@ namespace JalviVan.Conversor.Model.Sys
                     NumeroDoCaixaDeOrigem = ((item.Prod?.Devolucao_Serie != null ? Converte.ToInt(item.Prod.Devolucao_Serie) : 0) - 100).ToString(),
                     DataTransacaoDeOrigem = dtEmissaoOriginal,
                     SequencialInternoOrigem = item.Prod?.Devolucao_Venda ?? "0",
-                    SequencialECFOrigem = ((item.Prod?.Devolucao_Serie != null ? Converte.ToInt(item.Prod.Devolucao_Serie) : 0) - 100).ToString(),
+                    SequencialECFOrigem = item.Prod?.Devolucao_Venda ?? "0",
                     CodigoAuxiliar = !string.IsNullOrEmpty(item.Prod.CEAN) ? item.Prod.CEAN : (!string.IsNullOrEmpty(item.Prod.CEANTrib) ? item.Prod.CEANTrib : item.Prod.CProd),
                     IdMovZenlenex = model?.NFe.InfNFe.Ide.IdMov,
                     IdProdZenlenex = item.IdProd

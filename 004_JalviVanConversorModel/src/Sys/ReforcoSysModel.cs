@@ -69,22 +69,21 @@ namespace JalviVan.Conversor.Model.Sys
                 x.TpLancamento.ToInt() == 7))
             {
                 sequencialNaLeitura++;
-                // Loja and the caixa are taken from the first session with the same IdSessao.
-                // FirstOrDefault yields null when no session matches, and the property reads below
-                // depend on one being found.
+                // Loja and the caixa are taken from the first session with the same IdSessao; with
+                // no such session in this message they are left empty.
                 var movSessao = model.Root.Sessoes.FirstOrDefault(x => x.IdSessao == reforco.IdSessao);
                 listaRetorno.Add(new ReforcoSysModel
                 {
                     Tipo = "20",
-                    Loja = movSessao.IdLoja,
-                    CodigoDoCaixa = movSessao.NumCaixa,
+                    Loja = movSessao?.IdLoja,
+                    CodigoDoCaixa = movSessao?.NumCaixa,
                     Operador = reforco.IdOperador,
                     TurnoOperador = "1",
                     Sequencial = ++ultSequencial,
                     DataSangria = reforco.DInsert.ToDate().ToString("ddMMyyyy"),
                     ValorSangria = reforco.VLanc.ToDecimal(2) == 0 ? "0.01" : reforco.VLanc.FormataDecimal(2),
                     SequencialCOO = sequencialNaLeitura.ToString(),
-                    NumeroEquipamento = movSessao.NumCaixa,
+                    NumeroEquipamento = movSessao?.NumCaixa,
                     Hora = reforco.DInsert.ToDate().ToString("HHmm"),
                     CodigoFinalizadora = reforco.IdPag,
                     FuncionarioAutorizador = reforco.IdInsert,

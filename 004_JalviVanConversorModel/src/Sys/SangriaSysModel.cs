@@ -65,21 +65,21 @@ namespace JalviVan.Conversor.Model.Sys
                 x.TpLancamento.ToInt() == 5))
             {
                 sequencialNaLeitura++;
-                // The store and caixa come from the matching session. A missing session yields
-                // null, and the reads below then fail.
+                // The store and caixa come from the matching session; with no such session in this
+                // message they are left empty.
                 var movSessao = model.Root.Sessoes.FirstOrDefault(x => x.IdSessao == sang.IdSessao);
                 listaRetorno.Add(new SangriaSysModel
                 {
                     Tipo = "19",
-                    Loja = movSessao.IdLoja,
-                    CodigoDoCaixa = movSessao.NumCaixa,
+                    Loja = movSessao?.IdLoja,
+                    CodigoDoCaixa = movSessao?.NumCaixa,
                     Operador = sang.IdOperador,
                     TurnoOperador = "1",
                     Sequencial = ++ultSequencial,
                     DataSangria = sang.DInsert.ToDate().ToString("ddMMyyyy"),
                     ValorSangria = sang.VLanc.FormataDecimal(2),
                     SequencialCOO = sequencialNaLeitura.ToString(),
-                    NumeroEquipamento = movSessao.NumCaixa,
+                    NumeroEquipamento = movSessao?.NumCaixa,
                     Hora = sang.DInsert.ToDate().ToString("HHmm"),
                     CodigoFinalizadora = sang.IdPag,
                     FuncionarioAutorizador = sang.IdInsert,

@@ -417,13 +417,12 @@ namespace JalviVan.Conversor.Model.Zenlenex
         }
 
         /// <summary>
-        /// PIS groups reuse an element named pCOFINS for their rate field. The element name must
-        /// stay as it is to match the exchanged XML.
+        /// Shared by all four PIS groups, so each group carries only CST and pPIS.
         /// </summary>
         public class DadosPis
         {
             [XmlElement(ElementName = "CST")] public string CST { get; set; }
-            [XmlElement(ElementName = "pCOFINS")] public string pCOFINS { get; set; }
+            [XmlElement(ElementName = "pPIS")] public string pPIS { get; set; }
         }
 
         /// <summary>

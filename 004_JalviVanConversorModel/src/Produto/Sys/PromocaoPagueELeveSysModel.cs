@@ -49,14 +49,14 @@ namespace JalviVan.Conversor.Model.Produto.Sys
         [SysParse(Inicio = 107, Fim = 108)]
         public string Status { get; set; }
         /// <summary>
-        /// Product line of a promotion. The code starts at 8, the same offset as in the header.
+        /// Product line of a promotion. The promotion code covers 2 to 8, as in the header.
         /// </summary>
         private class PromocaoPagELeveProdutosSysModel
         {
             [SysParse(Inicio = 0, Fim = 2)]
             public string Tipo { get; set; }
 
-            [SysParse(Inicio = 3, Fim = 8)]
+            [SysParse(Inicio = 2, Fim = 8)]
             public string CodigoDaPromocao { get; set; }
 
             [SysParse(Inicio = 8, Fim = 22)]

@@ -91,7 +91,7 @@ namespace JalviVan.Conversor.Model.Produto.Zenlenex
         => new CadastroDadosZenlenexModel
         {
             Cep = model.Cep,
-            Cmun = model.Cidade,
+            Cmun = null,
             Doc = model.Cnpj,
             Xcpl = model.Complemento,
             Fant = model.NomeFantasia,
@@ -102,7 +102,7 @@ namespace JalviVan.Conversor.Model.Produto.Zenlenex
             Xmun = model.Cidade,
             Tel = model.Telefone,
             Xbairro = model.Bairro,
-            TpCadastro = (30).ToString()
+            TpCadastro = (40).ToString()
         };
         /// <summary>
         /// Staff ids are not shifted, so they must stay below the supplier range of 2000000 to
@@ -115,7 +115,7 @@ namespace JalviVan.Conversor.Model.Produto.Zenlenex
                  IdRegime = "1",
                  XNome = model.ApelidoFuncionario,
                  TpCadastro = 10.ToString(),
-                 IdCadastro = model.CodigoDoFuncionario.ToString(),
+                 IdCadastro = Zenlenex_Framework.Util.Converte.ToInt(model.CodigoDoFuncionario).ToString(),
                  Fant = model.ApelidoFuncionario,
                  Cep = null,
                  Cmun = null,

@@ -111,16 +111,15 @@ namespace JalviVan.Conversor.Model.Produto.Zenlenex
         /// </summary>
         public ProdutoDadosZenlenexModel(ProdutoSysModel x)
         {
-            // Trim is called directly on Descricao, UnidadeReferencia and PreccoDeCusto, so a null
-            // in any of them throws NullReferenceException and stops the conversion of this
-            // record.
-            DescProduto = x.Descricao.Trim();
+            // Descricao, UnidadeReferencia and PreccoDeCusto are null on a line too short to hold
+            // them; they stay null here.
+            DescProduto = x.Descricao?.Trim();
             CODIF = null;
             IdProduto = Converte.ToInt(x.Codigo);
-            DescMedida = x.UnidadeReferencia.Trim();
+            DescMedida = x.UnidadeReferencia?.Trim();
             // The cost price is kept as text here. ProdutoPrecosZenlenexModel later turns it into
             // the sale price for table 1.
-            VCompra = x.PreccoDeCusto.Trim();
+            VCompra = x.PreccoDeCusto?.Trim();
             Origem = 0;
             PGNn = null;
             PGLP = null;

@@ -33,7 +33,7 @@ namespace JalviVan.Conversor.Model.Sys.Utils
         public string pPis { get; set; }
 
         public bool ConfiguradoPis => (PisCST != null || pPis != null);
-        public bool ConfiguradoCOFINS => (CofinsCST != null || CofinsCST != null);
+        public bool ConfiguradoCOFINS => (CofinsCST != null || pCOFINS != null);
         public bool ConfiguradoCST => (CST != null);
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace JalviVan.Conversor.Model.Sys.Utils
                 pICMS = values.icms.pICMS,
                 pCOFINS = values.cofins?.pCOFINS ?? "0",
                 CofinsCST = values.cofins?.CST ?? "99",
-                pPis = values.pis?.pCOFINS ?? "0",
+                pPis = values.pis?.pPIS ?? "0",
                 PisCST = values.pis?.CST ?? "99",
                 Tributacao = tributacao
             };
