@@ -102,9 +102,9 @@ namespace JalviVan.Conversor.Worker
                     }
                     
                     itensCanceladosTemp = itensCanc.Where(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
-                    // An empty match ends the whole method, not just this status, so any MovStatus
-                    // entries after it are never processed; a plain continue would change that.
-                    if (!itensCanceladosTemp.Any()) return;
+                    // An empty match skips only this status; the MovStatus entries after it are
+                    // still processed.
+                    if (!itensCanceladosTemp.Any()) continue;
                     // Finalizations and sold items for the movement are dropped only after the
                     // cancelled copies exist, so the cancellation below can still read store, key,
                     // printer and operator data from them.

@@ -87,8 +87,8 @@ namespace JalviVan.Conversor.Extensions.Clients
             catch (WebException e)
             {
                 // A server that refuses with "file unavailable" counts as an existing folder and
-                // gives false; other web errors are rethrown.
-                if (((FtpWebResponse)e.Response).StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                // gives false; other web errors, with or without a response, are rethrown.
+                if ((e.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
                 {
                     return false;
                 }

@@ -265,15 +265,14 @@ namespace JalviVan.Conversor.Data.Functions
         {
             if (!TemConversoes)
                 return;
-            // Answering No terminates the whole process with exit code -1, not just this
-            // operation.
+            // Answering No cancels only this operation.
             if(MessageBox.Show("Se continuar, não terá mais nenhum registro das conversões que fez, tem certeza que deseja continuar?","Alerta",MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 File.Delete(CaminhoDirConversoes + @"\conversoes.json");
                 MessageBox.Show("Histórico de conversões limpo");
                 return;
             }
-            Environment.Exit(-1);
+            return;
 
         }
 
@@ -305,12 +304,12 @@ namespace JalviVan.Conversor.Data.Functions
 
             collection.Data = DateTime.Now;
 
-            // The file is deleted before ObterConversoes runs, so the history read next is empty
-            // and the saved file holds only this collection.
+            // The history is read before the file is deleted, so the saved file holds the earlier
+            // entries and this collection.
+            var logs = this.ObterConversoes();
+
             if (File.Exists(CaminhoArqConversoes))
                 File.Delete(CaminhoArqConversoes);
-
-            var logs = this.ObterConversoes();
 
             logs.Add(collection);
 

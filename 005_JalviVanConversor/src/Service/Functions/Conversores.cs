@@ -32,13 +32,13 @@ namespace JalviVan.Conversor.Service.Functions
                     while (!reader.EndOfStream) lista.Add(EfetuarLeitura<T>(reader.ReadLine()));
 
 
-                    // Each line is read as T, then converted to U through UseOperator; any failure
-                    // on any line discards everything read so far and yields an empty list.
+                    // Each line is read as T, then converted to U through UseOperator; a failure on
+                    // any line reaches the caller.
                     return lista.Select(x => x.UseOperator<U, T>()).ToList();
                 }
                 catch
                 {
-                    return new List<U>();
+                    throw;
                 }
             }
 
@@ -51,7 +51,7 @@ namespace JalviVan.Conversor.Service.Functions
             public static ICollection<U> ObterConversao<U>(StreamReader reader)
             {
                 // Unlike the T-to-U overload, a failure here returns the records already read,
-                // unconverted, rather than an empty list.
+                // unconverted, rather than reaching the caller.
                 List<U> lista = new List<U>();
 
                 if (reader == null)
@@ -102,10 +102,10 @@ namespace JalviVan.Conversor.Service.Functions
                 }
                 catch (Exception ex)
                 {
-                    // On failure the error is only written to the console and the records parsed
-                    // before the failing entry are returned unconverted.
+                    // On failure the error is written to the console and reaches the caller, so a
+                    // partial list is never taken for the whole day.
                     Console.WriteLine("Erro: " + ex.Message);
-                    return lista;
+                    throw;
                 }
             }
 

@@ -405,7 +405,8 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
             {
                 var response = Converter(ftp, user, password, domain);
 
-                // A null document is logged as an error, but it is still handed to SalvarCarga.
+                // A null document is logged as an error; LogException throws, so it never reaches
+                // SalvarCarga.
                 if (response.Item1 == null)
                 {
                     LogException(EnumStatusConversao.Falha, "Conexão FTP", "O canal de leitura informado não existe");
@@ -580,10 +581,11 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                             // ignore
                         }
 
-                        // A product whose conversion throws becomes a null entry in the list
-                        // instead of stopping the load.
+                        // A product whose conversion throws is left out of the list instead of
+                        // stopping the load.
                         return null;
                     })
+                    .Where(x => x != null)
                     .ToList();
 
                 #region Tabelas Preco
