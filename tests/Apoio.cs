@@ -73,7 +73,7 @@ namespace JalviVan.Tests
             $"<cProd>{idProduto}</cProd><cEAN>789100000{idProduto}</cEAN><xProd>PRODUTO {idProduto}</xProd><NCM>10063021</NCM><CFOP>5102</CFOP>" +
             $"<qCom>{qCom}</qCom><vProd>{vProd}</vProd><vDesc>0.00</vDesc><vOutro>0.00</vOutro></prod>" +
             "<imposto><ICMS><ICMS00><orig>0</orig><CST>00</CST><pICMS>18.00</pICMS></ICMS00></ICMS>" +
-            "<PIS><PISAliq><CST>01</CST><pCOFINS>1.65</pCOFINS></PISAliq></PIS><COFINS><COFINSAliq><CST>01</CST><pCOFINS>7.60</pCOFINS></COFINSAliq></COFINS></imposto></det>";
+            "<PIS><PISAliq><CST>01</CST><pPIS>1.65</pPIS></PISAliq></PIS><COFINS><COFINSAliq><CST>01</CST><pCOFINS>7.60</pCOFINS></COFINSAliq></COFINS></imposto></det>";
 
         public static string Status(string idMov, int tpStatus, string arqXml = "<retorno/>") =>
             $"<root><tbMovStatus><mov_idMov>{idMov}</mov_idMov><mov_tpStatus>{tpStatus}</mov_tpStatus><mov_arqXml>{arqXml}</mov_arqXml>" +

@@ -1,8 +1,10 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Xml.Linq;
 using JalviVan.Conversor.Data.Functions;
 using JalviVan.Conversor.Model.Enum;
@@ -34,7 +36,7 @@ namespace JalviVan.Tests
         /// </summary>
         private static readonly (string Nome, string Linha)[] Arquivos =
         {
-            ("SYSPPRO", SysPdv.EfetuarMontagem(new ProdutoSysModel { Codigo = "42", Descricao = "ARROZ 5KG", Tributacao = "T18", PrecoVenda1 = "10.50", PrecoDeVenda2 = "10.00", PrecoDeVenda3 = "9.90", CodigoNcm = "10063021" })),
+            ("SYSPPRO", SysPdv.EfetuarMontagem(new ProdutoSysModel { Codigo = "42", Descricao = "FEIJÃO 1KG", Tributacao = "T18", PrecoVenda1 = "10.50", PrecoDeVenda2 = "10.00", PrecoDeVenda3 = "9.90", CodigoNcm = "10063021" })),
             ("SYSPEST", SysPdv.EfetuarMontagem(new EstoqueSysModel { CodigoDoProduto = "42", SaldoDoEStoque = "15.5" })),
             ("SYSPAUX", SysPdv.EfetuarMontagem(new CodigoAuxiliarDoProdutoSysModel { CodigoProduto = "42", CodigoAuxiliar = "7891000000999", FatorMultiplicador = "12" })),
             ("SYSPFUN", SysPdv.EfetuarMontagem(new FuncionarioSysModel { CodigoDoFuncionario = "5", ApelidoFuncionario = "MARIA", SenhaDeAcesso = "123" })),
@@ -48,11 +50,11 @@ namespace JalviVan.Tests
                 Cliente().SaveAsync(canal, "", "SYSPFIM", "txt").Close();
         }
 
-        private static string CargaLocal()
+        private static string CargaLocal(params (string Nome, string Linha)[] arquivos)
         {
             var pasta = Path.Combine(Path.GetTempPath(), "carga-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(pasta);
-            foreach (var (nome, linha) in Arquivos)
+            foreach (var (nome, linha) in Arquivos.Concat(arquivos))
                 File.WriteAllText(Path.Combine(pasta, nome + ".txt"), linha);
             return pasta;
         }
@@ -73,6 +75,7 @@ namespace JalviVan.Tests
 
             Assert.Equal(0, numero);
             Assert.Equal(new[] { "42", "1000042012" }, Produtos(carga));
+            Assert.EndsWith("FEIJÃO 1KG", carga.Element("tbProdutoDados").Element("row").Attribute("pro_descProduto").Value);
             Assert.Equal("12.0000", carga.Element("tbProdutoKits").Element("row").Attribute("pro_qtd").Value);
             Assert.Equal(3, carga.Element("tbProdutoTabPrecos").Elements("row").Count());
             Assert.Single(carga.Element("tbCadastroLogins").Elements("row"));
@@ -96,6 +99,7 @@ namespace JalviVan.Tests
             foreach (var (pedido, senha, texto) in new[]
             {
                 (Pedido(), "errada", "Senha de Consumo de WebService informada é inválida"),
+                (Pedido(), "", "Senha de Consumo de WebService informada é inválida"),
                 (Pedido(dominio: ""), SenhaWS, "Domínio não Informado"),
                 (Pedido(tpArquivo: ""), SenhaWS, "Tipo de Arquivo não Informado"),
                 (Pedido(chaveCaixa: "caixa"), SenhaWS, "Chave do Caixa não Informada"),
@@ -105,9 +109,10 @@ namespace JalviVan.Tests
                 Assert.Equal((1, texto), (numero, textoRetornado));
             }
 
-            var historico = new RegistroFunctions().ObterConversoes().Single();
-            Assert.Equal(EnumStatusConversao.Falha, historico.Status);
-            Assert.Equal("Senha de Consumo de WebService informada é inválida", historico.Alteracoes.Single().Titulo);
+            // Each refusal is kept in the history, after the ones before it.
+            var historico = new RegistroFunctions().ObterConversoes();
+            Assert.Equal(2, historico.Count);
+            Assert.All(historico, x => Assert.Equal((EnumStatusConversao.Falha, "Senha de Consumo de WebService informada é inválida"), (x.Status, x.Alteracoes.Single().Titulo)));
         }
 
         [Fact]
@@ -176,7 +181,44 @@ namespace JalviVan.Tests
             // What PdvData was handed to store is the load document itself.
             var pdvData = typeof(SysPDVConversor).GetField("_pdvData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(conversor);
             var arquivo = (byte[])typeof(PdvData).GetProperty("Arquivo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pdvData);
-            Assert.StartsWith("<cadastros", Encoding.ASCII.GetString(arquivo));
+            Assert.StartsWith("<cadastros", Encoding.UTF8.GetString(arquivo));
+            Assert.Contains("FEIJÃO 1KG", Encoding.UTF8.GetString(arquivo));
+
+            // The login update runs on the connection given, not on the default one. On a thread of
+            // its own: under Mono a thread that ran earlier tests can hold a completed
+            // TransactionScope, and then no connection opens on it.
+            const string conexao = "Data Source=servidor-pdv.invalid;Initial Catalog=dbPDV;User Id=sa;Password=x;Connect Timeout=2";
+            string erro = null;
+            (bool Success, string Message) atualizacao = default;
+            var thread = new Thread(() =>
+            {
+                erro = Assert.ThrowsAny<Exception>(() => new SqlConnection(conexao).Open()).Message.Split('\n')[0];
+                atualizacao = new PdvData().AdicionarConexao(conexao).AtualizarLogins();
+            });
+            thread.Start();
+            thread.Join();
+            Assert.False(atualizacao.Success);
+            Assert.StartsWith(erro, atualizacao.Message);
+        }
+
+        [Fact]
+        public void Carga_com_linhas_curtas_fornecedor_e_funcionario()
+        {
+            var produto = Arquivos[0].Linha;
+            var carga = Abrir(new ServiceWorker().GerarArquivoConversao(CargaLocal(
+                ("SYSPPRO", produto + Environment.NewLine +
+                            // A line that ends before the unit, and one that ends before price 2.
+                            produto.Replace("000000000042", "000000000043").Substring(0, 509) + Environment.NewLine +
+                            produto.Replace("000000000042", "000000000044").Substring(0, 160)),
+                ("SYSPFOR", SysPdv.EfetuarMontagem(new FornecedorSysModel { CodigoDoFornecedor = "9", Cidade = "CAMPINAS", Estado = "SP" })))).Item1);
+
+            Assert.Equal(new[] { "42", "43", "1000042012" }, Produtos(carga));
+            var cadastros = carga.Element("tbCadastroDados").Elements("row").ToDictionary(x => x.Attribute("cad_idCadastro").Value);
+            Assert.Equal("5", carga.Element("tbCadastroLogins").Element("row").Attribute("cad_idCadastro").Value);
+            Assert.Equal("10", cadastros["5"].Attribute("cad_tpCadastro").Value);
+            var fornecedor = cadastros["2000009"];
+            Assert.Equal(("40", null), (fornecedor.Attribute("cad_tpCadastro").Value, fornecedor.Attribute("cad_cMun")?.Value));
+            Assert.EndsWith("CAMPINAS", fornecedor.Attribute("cad_x005F_xMun").Value);
         }
 
         [Fact]

@@ -26,9 +26,9 @@ namespace JalviVan.Tests
 
         public MovimentoTests() => Limpar();
 
-        private static (byte[] Retorno, int Numero, string Texto) Enviar(string mensagem, bool comprimir = true)
+        private static (byte[] Retorno, int Numero, string Texto) Enviar(string mensagem, bool comprimir = true, string senha = SenhaWS)
         {
-            var retorno = new SyncService().envArqIntegracao(comprimir ? Gzip(mensagem) : Encoding.UTF8.GetBytes(mensagem), "", out var numero, out var texto);
+            var retorno = new SyncService().envArqIntegracao(comprimir ? Gzip(mensagem) : Encoding.UTF8.GetBytes(mensagem), senha, out var numero, out var texto);
             return (retorno, numero, texto);
         }
 
@@ -52,12 +52,30 @@ namespace JalviVan.Tests
             Assert.Equal(new[] { "42", "43" }, itens.Select(x => x.CodigoDoProduto));
             // The terminal's own clock time and day, not this machine's time zone.
             Assert.All(itens, x => Assert.Equal(("10032025", "1545"), (x.Data, x.Hora)));
-            Assert.Equal("T18", itens[0].CodigoDaTributacao);
+            Assert.Equal(("T18", "1.65"), (itens[0].CodigoDaTributacao, itens[0].AliquotaPIS));
             Assert.Equal("13.50", Ler<FinalizacaoSysModel>(Registros("fin").Single()).Valor);
             Assert.True(DiaNaIntegracao().Pendente);
 
             Assert.Equal(0, Enviar(Mensagem(Venda("MOV-1")), comprimir: false).Numero);
             Assert.Equal(2, Registros("itens").Length);
+
+            // A damaged line in the day's file refuses the sale and keeps the file as it was.
+            var arquivoItens = Directory.GetFiles(new RegistroFunctions().CaminhoDirIntegracao, "*-itens.txt").Single();
+            File.WriteAllText(arquivoItens, "{danificado" + Environment.NewLine + File.ReadAllText(arquivoItens));
+            Assert.Equal(1, Enviar(Mensagem(Venda("MOV-2"))).Numero);
+            Assert.Equal(3, Registros("itens").Length);
+        }
+
+        [Fact]
+        public void Troca_guarda_o_caixa_e_a_venda_de_origem()
+        {
+            Configurar();
+            var troca = Venda("MOV-T").Replace("tpMov=\"10\"", "tpMov=\"91\"").Replace("<prod ", "<prod devolucao_serie=\"101\" devolucao_venda=\"77\" ");
+
+            Assert.Equal(0, Enviar(Mensagem(troca)).Numero);
+
+            var item = Ler<ItemTrocaSysModel>(Registros("troca").First());
+            Assert.Equal(("1", "77", "77"), (item.NumeroDoCaixaDeOrigem, item.SequencialInternoOrigem, item.SequencialECFOrigem));
         }
 
         [Fact]
@@ -70,7 +88,8 @@ namespace JalviVan.Tests
             var item = Ler<ItemVendidoSysModel>(Registros("itens").First());
             Assert.Equal(("135250000000001", "XyZ="), (item.NumeroProtocoloNFCe, item.DigestValue));
 
-            Enviar(Mensagem(Status("MOV-ABC", 1034)));
+            // A cancellation of a movement not in the day does not stop the entries after it.
+            Enviar(Mensagem(Status("OUTRO", 1034).Replace("</root>", "") + Status("MOV-ABC", 1034).Replace("<root>", "")));
             Assert.Empty(Registros("itens"));
             Assert.Empty(Registros("fin"));
             Assert.Equal(2, Registros("itencancs").Length);
@@ -82,15 +101,19 @@ namespace JalviVan.Tests
         public void Sangrias_e_reforcos_da_sessao_ficam_nos_registros_do_dia()
         {
             Configurar();
-            var sessao = "<root><tbMovSessoes mov_idSessao=\"S1\" mov_idLoja=\"1\" cai_numCaixa=\"2\" sys_dInsert=\"2025-03-10T08:00:00-03:00\" />" +
-                         "<tbMovSessoesValores mov_idValor=\"V1\" mov_idSessao=\"S1\" mov_idPag=\"1\" mov_idOperador=\"5\" mov_tpLancamento=\"1\" mov_vLanc=\"50,00\" sys_idInsert=\"5\" sys_dInsert=\"2025-03-10T09:30:00-03:00\" />" +
-                         "<tbMovSessoesValores mov_idValor=\"V2\" mov_idSessao=\"S1\" mov_idPag=\"1\" mov_idOperador=\"5\" mov_tpLancamento=\"2\" mov_vLanc=\"100.00\" sys_idInsert=\"5\" sys_dInsert=\"2025-03-10T08:05:00-03:00\" /></root>";
+            var abertura = "<tbMovSessoes mov_idSessao=\"S1\" mov_idLoja=\"1\" cai_numCaixa=\"2\" sys_dInsert=\"2025-03-10T08:00:00-03:00\" />";
+            var valores = "<tbMovSessoesValores mov_idValor=\"V1\" mov_idSessao=\"S1\" mov_idPag=\"1\" mov_idOperador=\"5\" mov_tpLancamento=\"1\" mov_vLanc=\"50,00\" sys_idInsert=\"5\" sys_dInsert=\"2025-03-10T09:30:00-03:00\" />" +
+                         "<tbMovSessoesValores mov_idValor=\"V2\" mov_idSessao=\"S1\" mov_idPag=\"1\" mov_idOperador=\"5\" mov_tpLancamento=\"2\" mov_vLanc=\"100.00\" sys_idInsert=\"5\" sys_dInsert=\"2025-03-10T08:05:00-03:00\" />";
 
-            Assert.Equal(0, Enviar(Mensagem(sessao)).Numero);
+            Assert.Equal(0, Enviar(Mensagem("<root>" + abertura + valores + "</root>")).Numero);
 
             var sangria = Ler<SangriaSysModel>(Registros("sangria").Single());
             Assert.Equal(("50.00", "10032025", "0930"), (sangria.ValorSangria, sangria.DataSangria, sangria.Hora));
             Assert.Equal("100.00", Ler<ReforcoSysModel>(Registros("reforco").Single()).ValorSangria);
+
+            // Values of a session opened in an earlier message.
+            Assert.Equal(0, Enviar(Mensagem("<root>" + valores.Replace("V1", "V3").Replace("V2", "V4") + "</root>")).Numero);
+            Assert.Equal((2, 2), (Registros("sangria").Length, Registros("reforco").Length));
         }
 
         [Fact]
@@ -111,6 +134,9 @@ namespace JalviVan.Tests
                 var (retorno, numero, textoRetornado) = Enviar(mensagem);
                 Assert.Equal((null, 1, texto), (retorno, numero, textoRetornado));
             }
+
+            Configurar();
+            Assert.Equal((null, 1, "Senha de Consumo de WebService informada é inválida"), Enviar(venda, senha: ""));
 
             Assert.False(Directory.Exists(new RegistroFunctions().CaminhoDirIntegracao));
         }
