@@ -45,9 +45,9 @@ namespace JalviVan.Tests
         private static void CargaNoFtp(string canal, bool comFim = true)
         {
             foreach (var (nome, linha) in Arquivos)
-                Cliente().SaveAsync(canal, linha, nome, "txt").Close();
+                Cliente().Save(canal, linha, nome, "txt").Close();
             if (comFim)
-                Cliente().SaveAsync(canal, "", "SYSPFIM", "txt").Close();
+                Cliente().Save(canal, "", "SYSPFIM", "txt").Close();
         }
 
         private static string CargaLocal(params (string Nome, string Linha)[] arquivos)
@@ -79,10 +79,10 @@ namespace JalviVan.Tests
             Assert.Equal("12.0000", carga.Element("tbProdutoKits").Element("row").Attribute("pro_qtd").Value);
             Assert.Equal(3, carga.Element("tbProdutoTabPrecos").Elements("row").Count());
             Assert.Single(carga.Element("tbCadastroLogins").Elements("row"));
-            var listagem = Cliente().ListFilesAsync(config.CanalDeLeitura);
+            var listagem = Cliente().ListFiles(config.CanalDeLeitura);
             var processados = Assert.Single(listagem).LastPath();
             Assert.EndsWith("-processados", processados);
-            var arquivados = Cliente().ListFilesAsync(config.CanalDeLeitura + "/" + processados).Select(x => x.LastPath());
+            var arquivados = Cliente().ListFiles(config.CanalDeLeitura + "/" + processados).Select(x => x.LastPath());
             Assert.Equal(new[] { "SYSPAUX.txt", "SYSPEST.txt", "SYSPFIM.txt", "SYSPFUN.txt", "SYSPPRO.txt", "cargaProcessada.xml" }, arquivados.OrderBy(x => x, StringComparer.Ordinal));
         }
 
@@ -94,7 +94,7 @@ namespace JalviVan.Tests
 
             Assert.Null(new SyncService().retCadastros(Gzip(Pedido()), SenhaWS, out var numero, out _));
             Assert.Equal(0, numero);
-            Assert.Equal(4, Cliente().ListFilesAsync(config.CanalDeLeitura).Count);
+            Assert.Equal(4, Cliente().ListFiles(config.CanalDeLeitura).Count);
 
             foreach (var (pedido, senha, texto) in new[]
             {

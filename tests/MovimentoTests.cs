@@ -149,9 +149,9 @@ namespace JalviVan.Tests
 
             Assert.True(new ServiceWorker().GerarArquivoFinal(Dia, true) > 0);
 
-            var nome = Assert.Single(Cliente().ListFilesAsync(config.CanalDeEscrita)).LastPath();
+            var nome = Assert.Single(Cliente().ListFiles(config.CanalDeEscrita)).LastPath();
             Assert.StartsWith("SYSPMOV-10032025-", nome);
-            var linhas = Cliente().ReadAsync(config.CanalDeEscrita, Path.GetFileNameWithoutExtension(nome)).ReadToEnd()
+            var linhas = Cliente().Read(config.CanalDeEscrita, Path.GetFileNameWithoutExtension(nome)).ReadToEnd()
                 .Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             // Header, two items, the payment, the 0.01 deposit of a register without one, closing line.
             Assert.Equal(6, linhas.Length);
@@ -171,7 +171,7 @@ namespace JalviVan.Tests
 
             Enviar(Mensagem(Venda("MOV-1")));
             Assert.ThrowsAny<Exception>(() => new ServiceWorker().GerarArquivoFinal(Dia, true));
-            Assert.Empty(Cliente().ListFilesAsync(config.CanalDeEscrita));
+            Assert.Empty(Cliente().ListFiles(config.CanalDeEscrita));
         }
 
         [Fact]
@@ -187,16 +187,16 @@ namespace JalviVan.Tests
             new Thread(new ServiceWorker().GerarArquivoFinalAutomatico) { IsBackground = true }.Start();
             Thread.Sleep(3000);
             Assert.True(DiaNaIntegracao().Pendente);
-            Assert.Empty(Cliente().ListFilesAsync(config.CanalDeEscrita));
+            Assert.Empty(Cliente().ListFiles(config.CanalDeEscrita));
 
             config.DataEnvioArquivo = new DateTime().AddMinutes(1);
             new RegistroFunctions().ConcluirConfiguracoes(config);
             new Thread(new ServiceWorker().GerarArquivoFinalAutomatico) { IsBackground = true }.Start();
-            for (var i = 0; i < 100 && Cliente().ListFilesAsync(config.CanalDeEscrita).Count == 0; i++)
+            for (var i = 0; i < 100 && Cliente().ListFiles(config.CanalDeEscrita).Count == 0; i++)
                 Thread.Sleep(200);
             Thread.Sleep(1000);
 
-            Assert.Single(Cliente().ListFilesAsync(config.CanalDeEscrita));
+            Assert.Single(Cliente().ListFiles(config.CanalDeEscrita));
             Assert.False(DiaNaIntegracao().Pendente);
         }
     }

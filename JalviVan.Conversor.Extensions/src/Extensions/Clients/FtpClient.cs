@@ -51,10 +51,9 @@ namespace JalviVan.Conversor.Extensions.Clients
         }
 
         /// <summary>
-        /// Despite the name this is synchronous; any failure returns null instead of throwing, so
-        /// callers must check for null.
+        /// Any failure returns null instead of throwing, so callers must check for null.
         /// </summary>
-        public StreamReader ReadAsync(string path, string fileName, string ext = "txt")
+        public StreamReader Read(string path, string fileName, string ext = "txt")
         {
             var ftp = WebRequest.Create($"{BaseUrl}/{path}/{fileName}.{ext}");
             ftp.Method = WebRequestMethods.Ftp.DownloadFile;
@@ -97,7 +96,7 @@ namespace JalviVan.Conversor.Extensions.Clients
             }
         }
 
-        public FtpWebResponse SaveAsync(string path, string content, string name, string extension)
+        public FtpWebResponse Save(string path, string content, string name, string extension)
         {
             // The content is sent as UTF-8 bytes in binary mode, so the server stores those bytes
             // unchanged.
@@ -107,20 +106,19 @@ namespace JalviVan.Conversor.Extensions.Clients
             ftp.Proxy = null;
             ftp.KeepAlive = true;
             ftp.UseBinary = true;
-            ftp.Method = WebRequestMethods.Ftp.UploadFile;
 
-            var requestStream = Encoding.UTF8.GetBytes(content);
+            var bytes = Encoding.UTF8.GetBytes(content);
 
             // The length is set before the request stream opens, e.g. "abc" gives 3 bytes.
-            ftp.ContentLength = requestStream.Length;
-            var st1 = ftp.GetRequestStream();
-            st1.Write(requestStream, 0, requestStream.Length);
-            st1.Close();
+            ftp.ContentLength = bytes.Length;
+            var requestStream = ftp.GetRequestStream();
+            requestStream.Write(bytes, 0, bytes.Length);
+            requestStream.Close();
 
             return ftp.GetResponse() as FtpWebResponse;
         }
 
-        public FtpWebResponse MoveAsync(string sourcePath, string destinationPath)
+        public FtpWebResponse Move(string sourcePath, string destinationPath)
         {
             try
             {
@@ -144,7 +142,7 @@ namespace JalviVan.Conversor.Extensions.Clients
             }
         }
 
-        public FtpWebResponse DeleteAsync(string path)
+        public FtpWebResponse Delete(string path)
         {
             try
             {
@@ -160,7 +158,7 @@ namespace JalviVan.Conversor.Extensions.Clients
             }
         }
 
-        public List<string> ListFilesAsync(string path)
+        public List<string> ListFiles(string path)
         {
             try
             {

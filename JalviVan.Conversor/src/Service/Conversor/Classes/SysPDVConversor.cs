@@ -221,7 +221,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
         #region Server Zenlenex PDV
 
         /// <summary>
-        /// Returns false only for exceptions thrown before SaveAsync returns. With backup set, a
+        /// Returns false only for exceptions thrown before Save returns. With backup set, a
         /// copy of the content is written locally first, named by timestamp down to milliseconds.
         /// </summary>
         public bool SalvarVenda(string ftp, string user, string password, string domain, string content, string nome, string ext, bool backup)
@@ -242,7 +242,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                     File.WriteAllText(Path.Combine(path, $"{DateTime.Now:yyyyMMdd HHmmss fff}.txt"), content);
                 }
 
-                _ftpClient.SaveAsync(domain, content, nome, ext);
+                _ftpClient.Save(domain, content, nome, ext);
 
                 return true;
             }
@@ -264,7 +264,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 .AddUser(user)
                 .AddPassword(password);
 
-            var files = _ftpClient.ListFilesAsync(domain);
+            var files = _ftpClient.ListFiles(domain);
             if (files != null)
             {
                 var tmpCarga = Path.Combine(RegistroFunctions.CurrentDirectory, "tmpCarga");
@@ -332,7 +332,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                             {
                                 try
                                 {
-                                    _ftpClient.MoveAsync($"{domain}/{file.LastPath()}", $"{domain}/{folder}-processados/{file.LastPath()}");
+                                    _ftpClient.Move($"{domain}/{file.LastPath()}", $"{domain}/{folder}-processados/{file.LastPath()}");
                                 }
                                 catch (Exception ex)
                                 {
@@ -347,7 +347,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                     {
                         try
                         {
-                            _ftpClient.SaveAsync(domain + "/" + folder + "-processados/", converter, "cargaProcessada",
+                            _ftpClient.Save(domain + "/" + folder + "-processados/", converter, "cargaProcessada",
                                 "xml");
                         }
                         catch (Exception)
@@ -373,7 +373,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
         {
             try
             {
-                var f = _ftpClient.ReadAsync(domain, arq, "txt")?.ReadToEnd();
+                var f = _ftpClient.Read(domain, arq, "txt")?.ReadToEnd();
                 if (f != null)
                 {
                     try
@@ -452,9 +452,9 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                     .BaseAddress(ftp)
                     .AddUser(user)
                     .AddPassword(password);
-                // The client is rebuilt with the base address only before DeleteAsync is called
+                // The client is rebuilt with the base address only before Delete is called
                 // with an empty path.
-                _ftpClient.DeleteAsync("");
+                _ftpClient.Delete("");
 
                 return Historico(EnumStatusConversao.Ok, "Carga processada", "Carga realizada com sucesso 1547 itens totais");
             }
