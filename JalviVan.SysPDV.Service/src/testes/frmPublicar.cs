@@ -16,20 +16,19 @@ namespace JalviVan.SysPDV.Service.testes
         private readonly RegistroFunctions _config;
         private void Registro_PreencheStatus()
         {
-            // Despite the mixed names, each flag is the Enabled value its button gets: true
-            // enables. Not installed enables only Install, Running enables only Pause, any other
-            // state except StartPending enables Start and Uninstall, and StartPending enables
-            // none.
-            bool desabiltar_Instalar = false;
+            // Each flag is the Enabled value its button gets. Not installed enables only Install,
+            // Running enables only Pause, any other state except StartPending enables Start and
+            // Uninstall, and StartPending enables none.
+            bool habilitar_Instalar = false;
             bool habilitar_Iniciar = false;
-            bool desabiltar_Desistalar = false;
+            bool habilitar_Desinstalar = false;
             bool habilitar_Pausar = false;
 
-            xServicoInstancia = RetornaServico("Zenlenex Plugin Server");
+            xServicoInstancia = RetornaServico(ServicoSync.NomeServico);
             if (xServicoInstancia == null)
             {
                 lblServico.Text = "O Serviço de Servidor de Terminal não está Instalado. Clique abaixo para configurar o Servidor.";
-                desabiltar_Instalar = true;
+                habilitar_Instalar = true;
             }
             else
             {
@@ -66,20 +65,20 @@ namespace JalviVan.SysPDV.Service.testes
                                 lblServico.Text = "Serviço de Servidor de Terminal está Pausado. Clique no Botão de Log para Verificar possíveis problemas de Execução.";
                             }
                             habilitar_Iniciar = true;
-                            desabiltar_Desistalar = true;
+                            habilitar_Desinstalar = true;
                             break;
                     }
                 }
                 catch (Exception)
                 {
                     lblServico.Text = "O Serviço de Servidor de Terminal não está Instalado. Clique abaixo para configurar o Servidor.";
-                    desabiltar_Instalar = true;
+                    habilitar_Instalar = true;
                 }
             }
             // Enabled is assigned only when it changes, because this runs on every timer tick.
-            if (btnDesinstalar.Enabled != desabiltar_Desistalar)
+            if (btnDesinstalar.Enabled != habilitar_Desinstalar)
             {
-                btnDesinstalar.Enabled = desabiltar_Desistalar;
+                btnDesinstalar.Enabled = habilitar_Desinstalar;
             }
             if (btnIniciar.Enabled != habilitar_Iniciar)
             {
@@ -89,9 +88,9 @@ namespace JalviVan.SysPDV.Service.testes
             {
                 btnPausar.Enabled = habilitar_Pausar;
             }
-            if (btnInstalar.Enabled != desabiltar_Instalar)
+            if (btnInstalar.Enabled != habilitar_Instalar)
             {
-                btnInstalar.Enabled = desabiltar_Instalar;
+                btnInstalar.Enabled = habilitar_Instalar;
             }
         }
         /// <summary>
@@ -106,8 +105,7 @@ namespace JalviVan.SysPDV.Service.testes
             // Queries every Win32_Service over WMI and keeps the one whose Name equals this
             // service's name. Quotes are stripped from PathName so the caller can re-quote it.
             // Returns null when nothing matches.
-            string _path_exe = (from ManagementObject value in xServicos.Cast<ManagementBaseObject>().Where(mbo => mbo.GetPropertyValue("StartMode") != null && (string)mbo.GetPropertyValue("Name") == xService.ServiceName) select ((string)value.GetPropertyValue("PathName")).Replace("\"", "")).FirstOrDefault();
-            return _path_exe;
+            return (from ManagementObject value in xServicos.Cast<ManagementBaseObject>().Where(mbo => mbo.GetPropertyValue("StartMode") != null && (string)mbo.GetPropertyValue("Name") == xService.ServiceName) select ((string)value.GetPropertyValue("PathName")).Replace("\"", "")).FirstOrDefault();
         }
         public static ServiceController RetornaServico(string xNomeServico)
         {
@@ -141,7 +139,7 @@ namespace JalviVan.SysPDV.Service.testes
             {
                 if (SyncService.UrlPublish.Length > 0)
                 {
-                    xServicoInstancia = RetornaServico("Zenlenex Plugin Server");
+                    xServicoInstancia = RetornaServico(ServicoSync.NomeServico);
                     if (xServicoInstancia == null)
                     {
                         // Passing null sender and args is fine because the handler uses neither.
@@ -225,11 +223,11 @@ namespace JalviVan.SysPDV.Service.testes
 
                 if (_resultado == DialogResult.No)
                 {
-                    _resultado = MostrarMensagem("Ativar Serviço", "Adicione uma Senha ao este Computador para prosseguir.", MessageBoxButtons.OK);
+                    MostrarMensagem("Ativar Serviço", "Adicione uma Senha ao este Computador para prosseguir.", MessageBoxButtons.OK);
                     return;
                 }
 
-                _resultado = MostrarMensagem("Ativar Serviço", "A Seguir, inicializaremos a instalação do serviço. Ao solicitar usuário e senha, siga o padrão:\n" +
+                MostrarMensagem("Ativar Serviço", "A Seguir, inicializaremos a instalação do serviço. Ao solicitar usuário e senha, siga o padrão:\n" +
                          "\nUsuário: .\\UsuarioDoWindows\nSenha: SenhaDoUsuario", MessageBoxButtons.OK);
 
                 if (!System.IO.File.Exists(Funcoes.CurrentDirectory + "JalviVan.SysPDV.Service.exe"))
@@ -256,7 +254,7 @@ namespace JalviVan.SysPDV.Service.testes
                 // exit code is not read, so success is judged only by the lookup that follows.
                 using (var _process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319\\INSTALLUTIL.exe", _arg) { WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden }))
                     _process.WaitForExit();
-                xServicoInstancia = RetornaServico("Zenlenex Plugin Server");
+                xServicoInstancia = RetornaServico(ServicoSync.NomeServico);
                 if (xServicoInstancia == null)
                 {
                     MostrarMensagem("Sync Server", "Erro ao Instalar o Serviço. Verifique suas Permissões e/ou Usuário e Senha do Windows.", MessageBoxButtons.OK);
@@ -298,7 +296,7 @@ namespace JalviVan.SysPDV.Service.testes
                 // Clearing Tag lets the refresh show default status text again.
                 lblServico.Tag = string.Empty;
 
-                xServicoInstancia = RetornaServico("Zenlenex Plugin Server");
+                xServicoInstancia = RetornaServico(ServicoSync.NomeServico);
                 if (xServicoInstancia.Status != ServiceControllerStatus.Running)
                 {
                     if (xServicoInstancia.Status != ServiceControllerStatus.StartPending)
@@ -316,8 +314,7 @@ namespace JalviVan.SysPDV.Service.testes
                             _process.Start();
                             _process.WaitForExit();
 
-                            int _processo = _process.ExitCode;
-                            if (_processo != 0)
+                            if (_process.ExitCode != 0)
                             {
                                 throw new InvalidOperationException();
                             }
@@ -354,7 +351,7 @@ namespace JalviVan.SysPDV.Service.testes
             {
                 lblServico.Tag = string.Empty;
 
-                xServicoInstancia = RetornaServico("Zenlenex Plugin Server");
+                xServicoInstancia = RetornaServico(ServicoSync.NomeServico);
                 if (xServicoInstancia.Status == ServiceControllerStatus.Running)
                 {
                     xServicoInstancia.Stop();
