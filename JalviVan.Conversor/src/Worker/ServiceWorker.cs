@@ -35,15 +35,15 @@ namespace JalviVan.Conversor.Worker
         public ServiceWorker()
         {
             // Cria o resolver para conversao
-            var dque = new ConversaoResolver(SysPdvConversor);
-            this._conversorService = (dque(this._parceiro));
+            var resolver = new ConversaoResolver(SysPdvConversor);
+            this._conversorService = resolver(this._parceiro);
 
             this._registro = new RegistroFunctions();
         }
 
         public ServiceWorker(ConversaoResolver resolve)
         {
-            this._conversorService = (resolve(this._parceiro));
+            this._conversorService = resolve(this._parceiro);
 
             this._registro = new RegistroFunctions();
         }
@@ -89,10 +89,6 @@ namespace JalviVan.Conversor.Worker
                 {
                     var (nNF, serie, modelo, digestValue, protocolo) = RetornaDadosXml(status.ArqXml);
 
-                    // This query is deferred; it is re-evaluated after the loop below adds the
-                    // items converted from sold to cancelled.
-                    var itensCanceladosTemp = itensCanc.Where(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
-
                     foreach (var itemVendidoSysModel in itens.Where(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper()))
                     {
                         var cancelado = ItemCanceladoSysModel.ParseFromVendido(itemVendidoSysModel);
@@ -101,7 +97,7 @@ namespace JalviVan.Conversor.Worker
                         itensCanc.Add(cancelado);
                     }
                     
-                    itensCanceladosTemp = itensCanc.Where(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
+                    var itensCanceladosTemp = itensCanc.Where(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
                     // An empty match skips only this status; the MovStatus entries after it are
                     // still processed.
                     if (!itensCanceladosTemp.Any()) continue;
@@ -146,12 +142,11 @@ namespace JalviVan.Conversor.Worker
                     var (nNF, serie, modelo, digestValue, protocolo) = RetornaDadosXml(status.ArqXml);
                     var itensVendidos = itens.Where(x => x.IdMovZenlenex.ParseString().ToUpper() == status.IdMov.ParseString().ToUpper());
                     // Only non-empty protocol and digest values replace what the item already has.
-                    if (itensVendidos.Count() != 0)
-                        foreach (var item in itensVendidos)
-                        {
-                            item.NumeroProtocoloNFCe = string.IsNullOrEmpty(protocolo) ? item.NumeroProtocoloNFCe : protocolo;
-                            item.DigestValue = string.IsNullOrEmpty(digestValue) ? item.DigestValue : digestValue;
-                        }
+                    foreach (var item in itensVendidos)
+                    {
+                        item.NumeroProtocoloNFCe = string.IsNullOrEmpty(protocolo) ? item.NumeroProtocoloNFCe : protocolo;
+                        item.DigestValue = string.IsNullOrEmpty(digestValue) ? item.DigestValue : digestValue;
+                    }
                     continue;
                 }
 
@@ -200,13 +195,13 @@ namespace JalviVan.Conversor.Worker
                 System.GC.Collect();
                 #endregion
                 #region Canceladas
-                var _berrados = this._registro.CarregarArquivo(Converte.ToDate(vdate.ToString()), "itencancs");
+                var _itensCanc = this._registro.CarregarArquivo(Converte.ToDate(vdate.ToString()), "itencancs");
                 var canceladositens = this._conversorService.ConverterItemCancelado(arq).Item1;
                 canceladositens.ForEach(x => x.IdEnvioZenlenex = idEnvio.ToString());
-                var berrados = SysPdv.ObterConversao<ItemCanceladoSysModel>(_berrados, true).ToList();
-                berrados.RemoveAll(x => x.IdMovZenlenex == arq?.NFe?.InfNFe?.Ide.IdMov);
-                berrados.AddRange(canceladositens);
-                _berrados.Clear();
+                var itensCanc = SysPdv.ObterConversao<ItemCanceladoSysModel>(_itensCanc, true).ToList();
+                itensCanc.RemoveAll(x => x.IdMovZenlenex == arq?.NFe?.InfNFe?.Ide.IdMov);
+                itensCanc.AddRange(canceladositens);
+                _itensCanc.Clear();
                 canceladositens.Clear();
                 System.GC.Collect();
                 #endregion
@@ -276,10 +271,10 @@ namespace JalviVan.Conversor.Worker
                 #endregion
                 /// Processar Status das vendas, ou seja, verificar se nenhuma daquelas finalizadas possuem alguma alteração, como cancelamento antes da conclusão 
                 /// da venda ou correção de dados da NFCe..
-                this.ProcessarStatus(arq, vendas, fins, berrados, cancs);
+                this.ProcessarStatus(arq, vendas, fins, itensCanc, cancs);
 
                 this._registro.SalvarArquivo(Converte.ToDate(vdate.ToString()), "itens", string.Join(Environment.NewLine, vendas.ToList().Select(x => SysPdv.EfetuarMontagem(x, true))));
-                this._registro.SalvarArquivo(Converte.ToDate(vdate.ToString()), "itencancs", string.Join(Environment.NewLine, berrados.ToList().Select(x => SysPdv.EfetuarMontagem(x, true))));
+                this._registro.SalvarArquivo(Converte.ToDate(vdate.ToString()), "itencancs", string.Join(Environment.NewLine, itensCanc.ToList().Select(x => SysPdv.EfetuarMontagem(x, true))));
                 this._registro.SalvarArquivo(Converte.ToDate(vdate.ToString()), "troca", string.Join(Environment.NewLine, trocas.ToList().Select(x => SysPdv.EfetuarMontagem(x, true))));
                 this._registro.SalvarArquivo(Converte.ToDate(vdate.ToString()), "planosrec", string.Join(Environment.NewLine, plans.ToList().Select(x => SysPdv.EfetuarMontagem(x, true))));
                 this._registro.SalvarArquivo(Converte.ToDate(vdate.ToString()), "fin", string.Join(Environment.NewLine, fins.ToList().Select(x => SysPdv.EfetuarMontagem(x, true))));
@@ -290,7 +285,7 @@ namespace JalviVan.Conversor.Worker
                 vendas.Clear();
                 fins.Clear();
                 trocas.Clear();
-                berrados.Clear();
+                itensCanc.Clear();
                 cancs.Clear();
 
                 plans.Clear();
@@ -368,7 +363,7 @@ namespace JalviVan.Conversor.Worker
         public int GerarArquivoFinal(DateTime dataArquivo, bool colocarDataNoArquivo)
         {
             var _todos = this._registro.CarregarArquivo(Converte.ToDate(dataArquivo.ToString()), "itens");
-            var _berrados = this._registro.CarregarArquivo(Converte.ToDate(dataArquivo.ToString()), "itencancs");
+            var _itensCanc = this._registro.CarregarArquivo(Converte.ToDate(dataArquivo.ToString()), "itencancs");
             var _trocas = this._registro.CarregarArquivo(Converte.ToDate(dataArquivo.ToString()), "troca");
             var _fins = this._registro.CarregarArquivo(Converte.ToDate(dataArquivo.ToString()), "fin");
             var _plans = this._registro.CarregarArquivo(Converte.ToDate(dataArquivo.ToString()), "planosrec");
@@ -379,8 +374,8 @@ namespace JalviVan.Conversor.Worker
             var vendas = SysPdv.ObterConversao<ItemVendidoSysModel>(_todos, true).ToList();
             _todos.Clear();
             System.GC.Collect();
-            var berrados = SysPdv.ObterConversao<ItemCanceladoSysModel>(_berrados, true).ToList();
-            _berrados.Clear();
+            var itensCanc = SysPdv.ObterConversao<ItemCanceladoSysModel>(_itensCanc, true).ToList();
+            _itensCanc.Clear();
             System.GC.Collect();
             var trocas = SysPdv.ObterConversao<ItemTrocaSysModel>(_trocas, true).ToList();
             _trocas.Clear();
@@ -407,7 +402,7 @@ namespace JalviVan.Conversor.Worker
             var loja = vendas.FirstOrDefault()?.Loja
                        ?? fins.FirstOrDefault()?.CodigoDaLoja
                        ?? trocas.FirstOrDefault()?.Loja
-                       ?? berrados.FirstOrDefault()?.Loja
+                       ?? itensCanc.FirstOrDefault()?.Loja
                        ?? cancs.FirstOrDefault()?.Loja
                        ?? plans.FirstOrDefault()?.CodigoDaLoja
                        ?? sangrias.FirstOrDefault()?.Loja
@@ -445,7 +440,7 @@ namespace JalviVan.Conversor.Worker
             final.AddRange(vendas.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
             final.AddRange(fins.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
             final.AddRange(trocas.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
-            final.AddRange(berrados.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
+            final.AddRange(itensCanc.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
             final.AddRange(plans.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
             final.AddRange(cancs.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());
             final.AddRange(sangrias.ToList().Select(x => SysPdv.EfetuarMontagem(x)).ToList());

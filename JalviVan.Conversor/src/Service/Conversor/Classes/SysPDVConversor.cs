@@ -737,70 +737,68 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 #endregion
 
                 #region Promocoes Programadas
-                var bm = new List<PromocaoDadosZenlenexModel>();
-                var bmp = new List<PromocaoParceirosZenlenexModel>();
-                var pr = new List<PromocaoRegrasZenlenexModel>();
-                var pit = new List<PromocaoItensZenlenexModel>();
+                var promocoes = new List<PromocaoDadosZenlenexModel>();
+                var parceirosPromocao = new List<PromocaoParceirosZenlenexModel>();
+                var regras = new List<PromocaoRegrasZenlenexModel>();
+                var itensPromocao = new List<PromocaoItensZenlenexModel>();
 
                 foreach (var prodpromo in promocaosys)
                 {
-                    DateTime datpro;
-
                     // Dates arrive as digit strings in year-month-day order and are reformatted
                     // with dashes before parsing.
-                    datpro = Converte.ToDate((Converte.ToLong(prodpromo.DataInicialDeVigencia)).ToString("0000'-'00'-'00"), false);
-                    var dateFin = Converte.ToDate((Converte.ToLong(prodpromo.DataFinalDeVigencia)).ToString("0000'-'00'-'00"), false);
+                    var dataInicial = Converte.ToDate(Converte.ToLong(prodpromo.DataInicialDeVigencia).ToString("0000'-'00'-'00"), false);
+                    var dataFinal = Converte.ToDate(Converte.ToLong(prodpromo.DataFinalDeVigencia).ToString("0000'-'00'-'00"), false);
                     // The promotion id is built from the two dates: start date in the first group,
                     // zeros in between, and the end date in the last eight digits. Every item with
                     // the same validity period falls into one promotion.
-                    var idProm = Guid.Parse(datpro.ToString("yyyyMMdd") + "-0000-0000-0000-0000" + dateFin.ToString("yyyyMMdd"));
+                    var idProm = Guid.Parse(dataInicial.ToString("yyyyMMdd") + "-0000-0000-0000-0000" + dataFinal.ToString("yyyyMMdd"));
 
-                    if (!bm.Any(x => x.IdPromocao == idProm))
+                    if (!promocoes.Any(x => x.IdPromocao == idProm))
                     {
-                        var pros = new PromocaoDadosZenlenexModel()
+                        var promocao = new PromocaoDadosZenlenexModel()
                         {
-                            DescPromocao = "PROMO CARGA - " + datpro.ToString("dd/MM/yyyy") + " - " + dateFin.ToString("dd/MM/yyyy"),
+                            DescPromocao = "PROMO CARGA - " + dataInicial.ToString("dd/MM/yyyy") + " - " + dataFinal.ToString("dd/MM/yyyy"),
                             IdPromocao = idProm, // foi alterado para ser fixo, por causa dos itens
                             VMinimo = null,
                             IndStatus = 0,
                             DiasSemana = 127,
-                            DInicio = datpro,
-                            DFinal = dateFin,
+                            DInicio = dataInicial,
+                            DFinal = dataFinal,
                             HFinal = 0,
                             HInicio = 0
 
                         };
-                        var pro2 = new PromocaoParceirosZenlenexModel()
+                        var parceiro = new PromocaoParceirosZenlenexModel()
                         {
                             IdPagamento = 1,
-                            IdPromocao = pros.IdPromocao,
-                            IdPromocaoParceiro = pros.IdPromocao,
+                            IdPromocao = promocao.IdPromocao,
+                            IdPromocaoParceiro = promocao.IdPromocao,
                             IndStatus = 0
 
                         };
-                        bm.Add(pros);
-                        bmp.Add(pro2);
+                        promocoes.Add(promocao);
+                        parceirosPromocao.Add(parceiro);
                     }
 
                     // Always found, because the promotion was added above when missing.
-                    var pro = bm.FirstOrDefault(x => x.IdPromocao == idProm);
+                    var pro = promocoes.FirstOrDefault(x => x.IdPromocao == idProm);
 
-                    var prr = new PromocaoRegrasZenlenexModel
+                    var regra = new PromocaoRegrasZenlenexModel
                     {
                         IdPromocao = pro.IdPromocao,
-                        IdPromocaoRegra = Guid.Parse(datpro.ToString("yyyyMMdd") + "-" + (Converte.ToLong(prodpromo.CodigoProduto)).ToString("0000'-'0000'-'0000") + "-0000" + dateFin.ToString("yyyyMMdd")),
+                        IdPromocaoRegra = Guid.Parse(dataInicial.ToString("yyyyMMdd") + "-" + Converte.ToLong(prodpromo.CodigoProduto).ToString("0000'-'0000'-'0000") + "-0000" + dataFinal.ToString("yyyyMMdd")),
                         QPromocao = 0M,
                         TpPromocao = 0,
                         VPromocao = prodpromo.PercoDeOfertaProgramado.Replace(".", ",").ToDecimal(10)
                     };
-                    var prt = new PromocaoItensZenlenexModel()
+                    var item = new PromocaoItensZenlenexModel()
                     {
                         IdProduto = Converte.ToLong(prodpromo.CodigoProduto),
-                        IdPromocaoRegra = prr.IdPromocaoRegra,
-                        IdPromocaoItem = prr.IdPromocaoRegra
+                        IdPromocaoRegra = regra.IdPromocaoRegra,
+                        IdPromocaoItem = regra.IdPromocaoRegra
                     };
-                    pr.Add(prr);
-                    pit.Add(prt);
+                    regras.Add(regra);
+                    itensPromocao.Add(item);
                 }
                 #endregion
 
@@ -830,10 +828,10 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                 ret.Add(precos.ToJalviVanStringXml<ProdutoPrecosZenlenexModel>());
                 ret.Add(impostos.ToJalviVanStringXml<ProdutoImpostosZenlenexModel>());
                 ret.Add(produtosKit.ToJalviVanStringXml<ProdutoKitZenlenexModel>());
-                ret.Add(bm.ToJalviVanStringXml<PromocaoDadosZenlenexModel>());
-                ret.Add(bmp.ToJalviVanStringXml<PromocaoParceirosZenlenexModel>());
-                ret.Add(pr.ToJalviVanStringXml<PromocaoRegrasZenlenexModel>());
-                ret.Add(pit.ToJalviVanStringXml<PromocaoItensZenlenexModel>());
+                ret.Add(promocoes.ToJalviVanStringXml<PromocaoDadosZenlenexModel>());
+                ret.Add(parceirosPromocao.ToJalviVanStringXml<PromocaoParceirosZenlenexModel>());
+                ret.Add(regras.ToJalviVanStringXml<PromocaoRegrasZenlenexModel>());
+                ret.Add(itensPromocao.ToJalviVanStringXml<PromocaoItensZenlenexModel>());
                 return ret;
             }
             catch (Exception ex)
@@ -864,7 +862,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                     funcionarios
                         .Select(cad =>
                             {
-                                var casde = (CadastroDadosZenlenexModel)cad;
+                                var cadastro = (CadastroDadosZenlenexModel)cad;
 
                                 // The permission is changed on the employee before each cast, so
                                 // the two permission records carry different codes. Swapping the
@@ -875,7 +873,7 @@ namespace JalviVan.Conversor.Service.Conversor.Classes
                                 permissoes.Add((CadastroLoginPermissoesZenlenexModel)cad);
                                 logins.Add((CadasTroLoginsZenlenexModel)cad);
 
-                                return casde;
+                                return cadastro;
                             }
                         )
                 );
