@@ -57,15 +57,15 @@ namespace JalviVan.Conversor.Utils
                     .Where(x => Attribute.IsDefined(x, typeof(ZenlenexParse)) && x.GetValue(model, null) != null)
                     .ToList<PropertyInfo>();
 
-                    foreach (var enums in lista)
+                    foreach (var propriedade in lista)
                     {
                         // Single throws if a property carries the attribute more than once, and
                         // that exception makes the whole call return null.
-                        var atributo = enums.GetCustomAttributes(typeof(ZenlenexParse), false).Cast<ZenlenexParse>().Single()?.Nome ?? "";
+                        var atributo = propriedade.GetCustomAttributes(typeof(ZenlenexParse), false).Cast<ZenlenexParse>().Single()?.Nome ?? "";
 
                         if (!string.IsNullOrEmpty(atributo))
                         {
-                            correspondenceNode.SetAttributeValue(atributo, enums.GetValue(model, null));
+                            correspondenceNode.SetAttributeValue(atributo, propriedade.GetValue(model, null));
                         }
                     }
 
@@ -99,10 +99,10 @@ namespace JalviVan.Conversor.Utils
                     .Where(x => Attribute.IsDefined(x, typeof(ZenlenexParse)) && x.GetValue(model, null) != null)
                     .ToList();
 
-                foreach (var enums in lista)
+                foreach (var propriedade in lista)
                 {
-                    var atributo = enums.GetCustomAttributes(typeof(ZenlenexParse), false).Cast<ZenlenexParse>().Single().Nome;
-                    correspondenceNode.SetAttributeValue(atributo, enums.GetValue(model, null));
+                    var atributo = propriedade.GetCustomAttributes(typeof(ZenlenexParse), false).Cast<ZenlenexParse>().Single().Nome;
+                    correspondenceNode.SetAttributeValue(atributo, propriedade.GetValue(model, null));
                 }
 
                 correspondence.Add(correspondenceNode);

@@ -56,7 +56,6 @@ namespace JalviVan.Conversor.Data.Functions
                 String xRetOracle = String.Empty;
                 Guid? xIdRetOracle = new Guid?();
 
-                _db.CommandTimeout = 0;
                 _db.config_logSyncV2('S', default(Guid?), xTpSync, default(DateTime?), default(int?),
                     default(int?), Arquivo, null, 0, 1, 1, ref xRetOracle, ref xIdRetOracle);
 
@@ -64,9 +63,7 @@ namespace JalviVan.Conversor.Data.Functions
 
                 // The sync id is replaced on every call; when the procedure returns no id, xIdSync
                 // becomes null and ProcessarCarga then refuses to run.
-                var xsync = (xIdRetOracle.HasValue) ? xIdRetOracle : new Guid?();
-
-                this.xIdSync = xsync;
+                this.xIdSync = xIdRetOracle;
 
                 this.RetIntegracao = (true, retorno);
 

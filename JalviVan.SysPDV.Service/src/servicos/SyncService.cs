@@ -113,10 +113,10 @@ namespace JalviVan.SysPDV.Service.servicos {
 
                 try { xml = XElement.Parse(ConverteXmlParametros(xBytesParametros)); } catch { xRetTexto = "Arquivo de Integração Inválido."; xRetNumero = 1; return null; }
 
-                string xdominio = Converte.CString((xml.Element("Dominio")?.Value));
-                int? xIdLoja = Converte.CIntNullable((xml.Element("IdLoja")?.Value));
-                int xTpMov = Converte.CInt((xml.Element("TpMov")?.Value));
-                int xNrCaixa = Converte.CInt((xml.Element("NumCaixa")?.Value));
+                string xdominio = Converte.CString(xml.Element("Dominio")?.Value);
+                int? xIdLoja = Converte.CIntNullable(xml.Element("IdLoja")?.Value);
+                int xTpMov = Converte.CInt(xml.Element("TpMov")?.Value);
+                int xNrCaixa = Converte.CInt(xml.Element("NumCaixa")?.Value);
 
                 if (xdominio.Length == 0) {
 
@@ -125,7 +125,7 @@ namespace JalviVan.SysPDV.Service.servicos {
                     return null;
                 }
 
-                if (Converte.CInt(xTpMov) <= 0) {
+                if (xTpMov <= 0) {
 
                     xRetNumero = 1;
                     xRetTexto = "O Tipo da Movimentação não foi Informado";
@@ -156,7 +156,7 @@ namespace JalviVan.SysPDV.Service.servicos {
             } catch(Exception ex) {
 
                 xRetNumero = 1;
-                xRetTexto = ("Erro ao Executar o Serviço. Detalhe: " + ex.Message);
+                xRetTexto = "Erro ao Executar o Serviço. Detalhe: " + ex.Message;
                 return null;
             }
         }
@@ -172,8 +172,8 @@ namespace JalviVan.SysPDV.Service.servicos {
 
                 try { xml = XElement.Parse(ConverteXmlParametros(xBytesParametros)); } catch { xRetTexto = "Arquivo de Integração Inválido."; xRetNumero = 1; return null; }
 
-                string xdominio = Converte.CString((xml.Element("Dominio")?.Value));
-                int xIdProduto = Converte.CInt((xml.Element("IdProduto")?.Value));
+                string xdominio = Converte.CString(xml.Element("Dominio")?.Value);
+                int xIdProduto = Converte.CInt(xml.Element("IdProduto")?.Value);
                 string xCodProduto = Converte.CString(xml.Element("CodProduto")?.Value);
 
                 if (xdominio.Length == 0) {
@@ -242,7 +242,7 @@ namespace JalviVan.SysPDV.Service.servicos {
             } catch (Exception ex) {
 
                 xRetNumero = 1;
-                xRetTexto = ("Erro ao Executar o Serviço. Detalhe: " + ex.Message);
+                xRetTexto = "Erro ao Executar o Serviço. Detalhe: " + ex.Message;
                 return null;
             }
         }
@@ -258,10 +258,10 @@ namespace JalviVan.SysPDV.Service.servicos {
 
                 try { xml = XElement.Parse(ConverteXmlParametros(xBytesParametros)); } catch { xRetTexto = "Arquivo de Integração Inválido."; xRetNumero = 1; return null; }
 
-                string xdominio = Converte.CString((xml.Element("Dominio")?.Value));
-                int? xTpArquivo = Converte.CIntNullable((xml.Element("TpArquivo")?.Value));
-                Guid? xChaveCaixa = Converte.CGuid((xml.Element("ChaveCaixa")?.Value));
-                int? xTpSync = (int)Converte.CInt((xml.Element("TpSync")?.Value));
+                string xdominio = Converte.CString(xml.Element("Dominio")?.Value);
+                int? xTpArquivo = Converte.CIntNullable(xml.Element("TpArquivo")?.Value);
+                Guid? xChaveCaixa = Converte.CGuid(xml.Element("ChaveCaixa")?.Value);
+                int? xTpSync = Converte.CInt(xml.Element("TpSync")?.Value);
                 DateTime? xDhReferencia = Converte.CDate((xml.Element("DhReferencia")?.Value), false);
 
                 if (xdominio.Length == 0) {
@@ -310,7 +310,6 @@ namespace JalviVan.SysPDV.Service.servicos {
                     return null;
                 }
 
-                var xLogConversoes = new LogConversoesCollection();
                 var xObjCfg = _registro.LerConfiguracoes();
 
                 if (!_registro.EstaConfigurado) {
@@ -331,7 +330,7 @@ namespace JalviVan.SysPDV.Service.servicos {
             } catch (Exception ex) {
 
                 xRetNumero = 1;
-                xRetTexto = ("Erro ao Executar o Serviço. Detalhe: " + ex.Message);
+                xRetTexto = "Erro ao Executar o Serviço. Detalhe: " + ex.Message;
 
                 var xLog = new LogConversoesCollection();
                 xLog.Salvar("Erro ao Executar o Serviço", ex.Message, EnumStatusConversao.Falha);
@@ -352,14 +351,14 @@ namespace JalviVan.SysPDV.Service.servicos {
 
                 try { xml = XElement.Parse(ConverteXmlParametros(xBytesParametros)); } catch { xRetTexto = "Arquivo de Integração Inválido."; xRetNumero = 1; return null; }
 
-                string xdominio = Converte.CString((xml.Element("Dominio")?.Value));
-                int xIdLoja = Converte.CInt((xml.Element("IdLoja")?.Value));
-                int xIdCaixa = Converte.CInt((xml.Element("IdCaixa")?.Value));
-                Guid? xIdReg = Converte.CGuid((xml.Element("IdReg")?.Value));
+                string xdominio = Converte.CString(xml.Element("Dominio")?.Value);
+                int xIdLoja = Converte.CInt(xml.Element("IdLoja")?.Value);
+                int xIdCaixa = Converte.CInt(xml.Element("IdCaixa")?.Value);
+                Guid? xIdReg = Converte.CGuid(xml.Element("IdReg")?.Value);
                 XElement xArquivoXml = xml.Element("ArquivoXml");
-                string xChaveTerminal = Converte.CString((xml.Element("ChaveTerminal")?.Value));
-                int? xTpLanc = Converte.CIntNullable((xml.Element("TpLanc")?.Value));
-                int? xTpArqXml = Converte.CIntNullable((xml.Element("TpArqXml")?.Value));
+                string xChaveTerminal = Converte.CString(xml.Element("ChaveTerminal")?.Value);
+                int? xTpLanc = Converte.CIntNullable(xml.Element("TpLanc")?.Value);
+                int? xTpArqXml = Converte.CIntNullable(xml.Element("TpArqXml")?.Value);
                 
                 if (xdominio.Length == 0) {
 
@@ -405,7 +404,6 @@ namespace JalviVan.SysPDV.Service.servicos {
 
                 var xLog = new LogConversoesCollection();
 
-                var xLogConversoes = new LogConversoesCollection();
                 _registro.LerConfiguracoes();
 
                 if (!_registro.EstaConfigurado) {
@@ -424,7 +422,7 @@ namespace JalviVan.SysPDV.Service.servicos {
             } catch(Exception ex) {
 
                 xRetNumero = 1;
-                xRetTexto = ("Erro ao Executar o Serviço. Detalhe: " + ex.Message);
+                xRetTexto = "Erro ao Executar o Serviço. Detalhe: " + ex.Message;
                 return null;
             }
         }
@@ -434,8 +432,6 @@ namespace JalviVan.SysPDV.Service.servicos {
             xRetTexto = "Fidelidade processado com sucesso!";
 
             try {
-
-                var xXmlPromocoes = string.Empty;
 
                 try { XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros))); } catch { xRetTexto = "Arquivo de Integração Inválido."; xRetNumero = 1; return null; }
 
@@ -466,7 +462,7 @@ namespace JalviVan.SysPDV.Service.servicos {
             } catch (Exception ex) {
 
                 xRetNumero = 1;
-                xRetTexto = ("Erro ao Executar o Serviço. Detalhe: " + ex.Message);
+                xRetTexto = "Erro ao Executar o Serviço. Detalhe: " + ex.Message;
                 return null;
             }
         }
@@ -501,8 +497,8 @@ namespace JalviVan.SysPDV.Service.servicos {
 
                 var xValorIdFinPag = xml.Element("IdFinPag")?.Value;
                 var xIdFinPag = xValorIdFinPag == null ? null : Converte.ToGuid(xValorIdFinPag);
-                int xIdMaster = Converte.CInt((xml.Element("IdMaster")?.Value));
-                int xIdLoja = Converte.CInt((xml.Element("IdLoja")?.Value));
+                int xIdMaster = Converte.CInt(xml.Element("IdMaster")?.Value);
+                int xIdLoja = Converte.CInt(xml.Element("IdLoja")?.Value);
 
                 if (!xIdFinPag.HasValue) {
 

@@ -147,11 +147,8 @@ namespace JalviVan.Conversor.Data.Functions
             #endregion
 
             // A day counts as pending only after an hour without a new receipt; e.g. last received
-            // 10:00 surfaces at 10:00:01-past-11:00. Where never yields null, so the null check
-            // does not filter anything.
+            // 10:00 surfaces at 10:00:01-past-11:00.
             var datasPendencia = this.ArquivoIntegracao.Arquivos.Where(x => x.Pendente && x.DataUltimoRecebimento.AddHours(1) < DateTime.Now);
-            if (datasPendencia == null)
-                return null;
 
             // Returns the oldest pending day's start, or null when nothing qualifies.
             return datasPendencia.OrderBy(x => x.DataInicial).FirstOrDefault()?.DataInicial;
@@ -268,12 +265,9 @@ namespace JalviVan.Conversor.Data.Functions
             // Answering No cancels only this operation.
             if(MessageBox.Show("Se continuar, não terá mais nenhum registro das conversões que fez, tem certeza que deseja continuar?","Alerta",MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                File.Delete(CaminhoDirConversoes + @"\conversoes.json");
+                File.Delete(CaminhoArqConversoes);
                 MessageBox.Show("Histórico de conversões limpo");
-                return;
             }
-            return;
-
         }
 
         public ConfigModel LerConfiguracoes()
