@@ -168,7 +168,6 @@ namespace JalviVan.Conversor.Model.Sys
                 return lista;
             }
 
-            var i = 0;
             // Only items whose status is "0" are written. Items with any other status are left
             // out.
             foreach (var item in model.NFe.InfNFe.Det.Where(x => x.IndStatus == "0"))
@@ -188,7 +187,6 @@ namespace JalviVan.Conversor.Model.Sys
                     catch { }
                 }
 
-                i++;
                 // The tax code, the ICMS rate and the base reduction all come from this one
                 // lookup, so the three fields stay consistent.
                 TributosDoItemVendido tributosVendidos = ItemVendidoFunctions.ObterICMS(item.Imposto);

@@ -306,15 +306,11 @@ namespace JalviVan.Conversor.Model.Sys
                 return listaDeItensVendidos;
             }
 
-            int nItem = 0;
-
 
             // Items whose IndStatus is not "0" are skipped. So an empty or fully filtered Det
             // gives an empty list rather than an error.
             foreach (DetZenlenexModel det in model.NFe.InfNFe.Det.Where(x => x.IndStatus == "0"))
             {
-                nItem++;
-
                 // Tax data is resolved once per item and feeds the tributacao, ICMS rate, base
                 // reduction, PIS/COFINS CST and rates, and CodigoCSOSN fields.
                 TributosDoItemVendido tributoItem = ItemVendidoFunctions.ObterICMS(det.Imposto);

@@ -21,8 +21,8 @@ namespace JalviVan.Conversor.Model.Sys.Utils
                 return new TributosDoItemVendido();
 
 
-            var cofins = model.COFINS.COFINSAliq ?? model.COFINS.COFINSQtde ?? model.COFINS.COFINSNT ?? model.COFINS.COFINSOutr ?? null;
-            var pis = model.PIS.PISAliq ?? model.PIS.PISNT ?? model.PIS.PISOutr ?? model.PIS.PISQtde ?? null;
+            var cofins = model.COFINS.COFINSAliq ?? model.COFINS.COFINSQtde ?? model.COFINS.COFINSNT ?? model.COFINS.COFINSOutr;
+            var pis = model.PIS.PISAliq ?? model.PIS.PISNT ?? model.PIS.PISOutr ?? model.PIS.PISQtde;
 
             // The tuple is converted by the implicit operator on TributosDoItemVendido.
             return (dados, cofins, pis);
